@@ -424,6 +424,25 @@ private void ShowGroup( int g2)
   public ClientGUI1()
   {
     InitializeComponent();
+    RomanRank = new string[] { "", "I", "II", "III", "IV", "V", "VI" };
+    UpgradeColor = new string[] { "Green", "Red", "Blue", "Black" };
+    StanceText = new string[] { "Passive", "Stand Ground", "Defensive", "Aggressive" };
+    dirx = new int[] { 0, 1, 1, 1, 0, -1, -1, -1 };
+    diry = new int[] { -1, -1, 0, 1, 1, 1, 0, -1 };
+    PlayerMax = 4;
+    bQuartett = true;
+    TagLen = 1000;
+    zoomFactor = 1.0f;
+    GameSpeed = trackBar_Speed.Value;
+    iGroup = -1;
+    bNetwork = checkBox1.Checked;
+    mut = new Mutex();
+    mut3 = new Mutex();
+    OrderList = new ArrayList();
+    Group = new ArrayList();
+    Formation = new ArrayList();
+    Distance = new ArrayList();
+    DisplayButton = new ArrayList();
     this.MouseWheel += new System.Windows.Forms.MouseEventHandler( OnWindow_MouseWheel);
   }
 

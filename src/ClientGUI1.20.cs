@@ -78,6 +78,7 @@ namespace Tribes
 				this.WindowState = FormWindowState.Maximized;
 			}
 			D = new Display();
+			Title = D.Title;
 			D.Owner = this;
             D.FormBorderStyle = FormBorderStyle.None;
             // CheckSize runs before Show so the display opens at the size in the input fields.

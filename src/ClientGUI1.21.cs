@@ -316,7 +316,7 @@ namespace Tribes
 											// Units past MAX_Lab + 2*Ocean on the x axis are
 											// greyed out. The same boundary decides between
 											// building types 2 and 14 further down.
-											if (peon2.X > ClientGUI1.MAX_Lab + 2 * ClientGUI1.Ocean)
+											if (peon2.X > MAX_Lab + 2 * Ocean)
 											{
 												this.lst_Game.Items[listViewItem2.Index].ForeColor = Color.Gray;
 											}
@@ -3423,11 +3423,11 @@ namespace Tribes
 										// Land position decides the town centre. Type 2 is offered
 										// on one side of the MAX_Lab + 2*Ocean line and type 14 on
 										// the other.
-										if (peon6.X > (int)ClientGUI1.Ocean * 2 + ClientGUI1.MAX_Lab && mk == 2)
+										if (peon6.X > (int)Ocean * 2 + MAX_Lab && mk == 2)
 										{
 											flag50 = false;
 										}
-										if (peon6.X < (int)ClientGUI1.Ocean * 2 + ClientGUI1.MAX_Lab && mk == 14)
+										if (peon6.X < (int)Ocean * 2 + MAX_Lab && mk == 14)
 										{
 											flag50 = false;
 										}
@@ -4012,7 +4012,7 @@ namespace Tribes
 								num26++;
 								// Records whether any selected unit is past the land boundary, to
 								// choose between building type 2 and 14.
-								if (peon9.X > (int)ClientGUI1.Ocean * 2 + ClientGUI1.MAX_Lab)
+								if (peon9.X > (int)Ocean * 2 + MAX_Lab)
 								{
 									flag52 = true;
 								}

@@ -11,11 +11,6 @@ namespace Tribes
 {
     public partial class ClientGUI1 : System.Windows.Forms.Form
     {
-        [DllImport("DXC", CharSet=CharSet.Unicode, SetLastError = true)]
-        static extern bool GetReady();
-        [DllImport("DXC", CharSet=CharSet.Unicode, SetLastError = true)]
-        static extern void PlayLobbySound(int nr);
-
         public void ShowRand(string text)
         {
             if (bFull) return; 
@@ -246,7 +241,7 @@ namespace Tribes
                     if (TEST > 0)
                         p.X = this.Left + 300;
                     else
-                        p.X = this.Left + 10;
+                        p.X = this.Left + 300;
                     D.Location = p;
                     if (!WorkerAlive)
                     {

@@ -2,10 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.Media;
-using geometrie;
 using System.Net.Sockets;
-using DataSendCasting;
-using CrtExportDLL;
 
 namespace Tribes
 {

@@ -123,7 +123,7 @@ namespace Tribes
 											// it is stopped only once.
 											if (this.WorlukSound >= 0 && GetSoundlistCount() > this.WorlukSound)
 											{
-												this.StopSound(this.WorlukSound);
+												StopSound(this.WorlukSound);
 												this.WorlukSound = -1;
 											}
 											bDSD = false;
@@ -153,7 +153,7 @@ namespace Tribes
 											MonsterItem.Modus = 4;
 											if (this.WorlukSound >= 0 && GetSoundlistCount() > this.WorlukSound)
 											{
-												this.StopSound(this.WorlukSound);
+												StopSound(this.WorlukSound);
 												this.WorlukSound = -1;
 											}
 											bDSD = false;
@@ -233,7 +233,7 @@ namespace Tribes
 										// no unit is next to it. TMT is reloaded so the rest of
 										// this act uses the new type's data.
 										if (MonsterItem.Typ == 49)
-											if ((MonsterItem.CountDown += 1) > 5 + Round % 4 && FreePeon(MonsterItem.x, MonsterItem.y))
+											if ((MonsterItem.CountDown += 1) > 5 + Round % 4 && FreePeon(MonsterItem.x, MonsterItem.y, false, false))
 											{
 												MonsterItem.Typ = 48;
 												MonsterItem.Aggro = 10;
@@ -401,7 +401,7 @@ namespace Tribes
 													}
 												}
 												if (MonsterItem.Typ == 45)
-													if (FreePeon(MonsterItem.x - dirx[MonsterItem.dir], MonsterItem.y - diry[MonsterItem.dir], false))
+													if (FreePeon(MonsterItem.x - dirx[MonsterItem.dir], MonsterItem.y - diry[MonsterItem.dir], false, false))
 													{
 														MonsterTyp NewMonster;
 														NewMonster = new MonsterTyp();
