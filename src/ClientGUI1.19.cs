@@ -443,6 +443,11 @@ private void ShowGroup( int g2)
     Formation = new ArrayList();
     Distance = new ArrayList();
     DisplayButton = new ArrayList();
+    // Sector tiers: 0 in the corners where the players start, 1 on the edges, 2 in the centre.
+    Quarter = new int[4, 4];
+    for (int qx = 0; qx < 4; qx++)
+      for (int qy = 0; qy < 4; qy++)
+        Quarter[qx, qy] = (qx % 3 == 0 ? 0 : 1) + (qy % 3 == 0 ? 0 : 1);
     this.MouseWheel += new System.Windows.Forms.MouseEventHandler( OnWindow_MouseWheel);
   }
 

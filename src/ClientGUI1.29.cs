@@ -432,6 +432,7 @@ namespace Tribes
 			if (TEST > 0) Report("InitGameData");
 
 			PeonSelected = -1;
+			TCSelected = -1;
 			MonsterTotal = MonsterMax;
 			Monster = new ArrayList();
 			Rain = new ArrayList();

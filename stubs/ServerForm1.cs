@@ -37,6 +37,10 @@ namespace Tribes
 			Controls.Add(txt_migraPort);
 		}
 
+		// The window is never shown: the client only minimizes it, which X without a window
+		// manager can't do.
+		protected override void SetVisibleCore(bool value) { base.SetVisibleCore(false); }
+
 		/// <summary>
 		/// The round being collected; the host sets 4 when a level starts.
 		/// </summary>

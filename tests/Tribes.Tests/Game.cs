@@ -1,0 +1,69 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tribes.Tests
+{
+	/// <summary>
+	/// Drives the program as a player does: the main window loads, Start hosts a game on this
+	/// machine, and Start in the lobby hands the free slots to the AI.
+	/// </summary>
+	static class Game
+	{
+		static int nextPort = 10101;
+
+		public static T Get<T>(object o, string name)
+		{
+			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+		}
+
+		public static void Call(object o, string name, params object[] args)
+		{
+			o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
+		}
+
+		public static bool Pump(Func<bool> done, int seconds)
+		{
+			var sw = Stopwatch.StartNew();
+			while (!done() && sw.Elapsed.TotalSeconds < seconds)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+			return done();
+		}
+
+		/// <summary>A loaded main window, windowed, with its server on 127.0.0.1.</summary>
+		public static ClientGUI1 Load(int port = 0)
+		{
+			Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(Game).Assembly.Location));
+			var f = new ClientGUI1();
+			f.Show();
+			Get<CheckBox>(f, "chk_Fullscreen").Checked = false;
+			Get<TextBox>(f, "txt_IP").Text = "127.0.0.1";
+			Get<TextBox>(f, "txt_Port").Text = "" + (port > 0 ? port : nextPort++);
+			return f;
+		}
+
+		/// <summary>Start, then Start in the lobby; returns once the game runs (Phase 10).</summary>
+		public static ClientGUI1 Host(Action<ClientGUI1> settings = null)
+		{
+			var f = Load();
+			settings?.Invoke(f);
+			Get<Button>(f, "cmd_Host").PerformClick();
+			Assert.True(Pump(() => f.Phase == 21, 30), "lobby not reached, phase " + f.Phase);
+			Call(f, "cmd_GoNow_Click", null, EventArgs.Empty);
+			Assert.True(Pump(() => f.Phase == 10 && f.Round > 8, 60), "game not running, phase " + f.Phase);
+			return f;
+		}
+
+		public static void Close(ClientGUI1 f)
+		{
+			f.Close();
+			f.Dispose();
+		}
+	}
+}
