@@ -4,7 +4,7 @@
 //   Ready<plnr>  -> Status<s0>;<s1>;<s2>;<s3>;<name0>;<name1>;<name2>;<name3>
 //   Ro<plnr>;<round>;<randctr>;<order or No> -> Waiting<n> or OK<o0>;<o1>;<o2>;<o3>
 //   Bye<plnr>    -> that player is gone and no longer awaited
-// Slot states: 0 = AI, 1 = human, 2 = off (Hello) or not yet taken (the game waits).
+// Slot states: 0 = AI, 1 = human, 2 = off (Hello) or not yet taken (the game waits), 3 = off (Ready).
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -124,13 +124,13 @@ namespace Tribes
 			return i < host.Player.Count && ((ClientGUI1.PlayerTyp)host.Player[i]).bKI;
 		}
 
-		// A taken slot stays 1 after Bye. Off slots are 2 for Hello before the game and 0 otherwise,
-		// since GameReady has no state that keeps a slot off without holding the game.
+		// A taken slot stays 1 after Bye. Off slots are 2 for Hello and 3 for Ready: GameReady
+		// changes nothing for a state other than 0 to 2, so the slot stays off without holding the game.
 		private string States(bool hello)
 		{
 			string s = "";
 			for (int i = 0; i < 4; i++)
-				s += (names[i] != null ? 1 : off[i] ? (hello && !started ? 2 : 0) : Ai(i) ? 0 : 2) + ";";
+				s += (names[i] != null ? 1 : off[i] ? (hello ? 2 : 3) : Ai(i) ? 0 : 2) + ";";
 			return s;
 		}
 

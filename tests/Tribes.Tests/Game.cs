@@ -54,10 +54,19 @@ namespace Tribes.Tests
 			var f = Load();
 			settings?.Invoke(f);
 			Get<Button>(f, "cmd_Host").PerformClick();
-			Assert.True(Pump(() => f.Phase == 21, 30), "lobby not reached, phase " + f.Phase);
+			// The lobby has heard from the server once the host's own slot is confirmed.
+			Assert.True(Pump(() => f.Phase == 21 && ((ClientGUI1.PlayerTyp)f.Player[f.plnr]).bConfirmed, 30), "lobby not reached, phase " + f.Phase);
 			Call(f, "cmd_GoNow_Click", null, EventArgs.Empty);
-			Assert.True(Pump(() => f.Phase == 10 && f.Round > 8, 60), "game not running, phase " + f.Phase);
+			Assert.True(Pump(() => f.Phase == 10 && f.Round > 8, 60), "game not running, phase " + f.Phase + Reports(f));
 			return f;
+		}
+
+		static string Reports(ClientGUI1 f)
+		{
+			var l = Get<ListBox>(f, "lst_Report");
+			string s = "";
+			for (int i = 0; i < l.Items.Count && i < 30; i++) s += "\n" + l.Items[i];
+			return s;
 		}
 
 		public static void Close(ClientGUI1 f)

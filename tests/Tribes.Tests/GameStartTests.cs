@@ -17,5 +17,22 @@ namespace Tribes.Tests
 			Assert.NotEmpty(((ClientGUI1.PlayerTyp)f.Player[0]).P);
 			Game.Close(f);
 		}
+
+		[Fact]
+		public void MoveOrderGoesThroughServerAndIsCarriedOut()
+		{
+			var f = Game.Host();
+			var p = (ClientGUI1.Peon)((ClientGUI1.PlayerTyp)f.Player[0]).P[1];
+			int x = p.X + 3, y = p.Y;
+			Game.Call(f, "AddOrder", "PM1," + x + "," + y);
+			Assert.True(Game.Pump(() => Peon(f, 1).DX == x && Peon(f, 1).DY == y, 20), "order not applied");
+			Assert.True(Game.Pump(() => Peon(f, 1).X > p.X, 20), "unit did not walk");
+			Game.Close(f);
+		}
+
+		static ClientGUI1.Peon Peon(ClientGUI1 f, int i)
+		{
+			return (ClientGUI1.Peon)((ClientGUI1.PlayerTyp)f.Player[0]).P[i];
+		}
 	}
 }
