@@ -17,7 +17,6 @@ namespace Tribes
 	public class ServerForm1 : Form
 	{
 		public TextBox txt_migraPort = new TextBox();
-		private string ip = "";
 		private TcpListener listener;
 		private ClientGUI1 host;
 		private readonly object l = new object();
@@ -50,16 +49,16 @@ namespace Tribes
 			set { lock (l) { if (value != round) { round = value; orders = new string[4]; } } }
 		}
 
-		public void SetIPText(string s) { ip = s; }
+		// The server listens on every address of this machine, so a joiner reaches it through
+		// 127.0.0.1 as well as through the address the host shows.
+		public void SetIPText(string s) { }
 
 		public void StartServer()
 		{
 			host = Owner as ClientGUI1;
-			IPAddress a;
-			if (!IPAddress.TryParse(ip, out a)) a = IPAddress.Any;
 			try
 			{
-				TcpListener t = new TcpListener(a, Convert.ToInt32(txt_migraPort.Text));
+				TcpListener t = new TcpListener(IPAddress.Any, Convert.ToInt32(txt_migraPort.Text));
 				t.Start();
 				listener = t;
 				Thread th = new Thread(Listen);
@@ -148,8 +147,8 @@ namespace Tribes
 					open[i] = !off[i] && !Ai(i);
 				}
 			}
+			// Each Hello takes the next free slot: two programs on one machine share a name.
 			int p = -1;
-			for (int i = 0; i < 4 && p < 0; i++) if (names[i] == name && !gone[i]) p = i;
 			for (int i = 0; i < 4 && p < 0 && !started; i++)
 				if (open[i] && names[i] == null && !Ai(i)) { p = i; names[i] = name; }
 			StringBuilder sb = new StringBuilder("HelloPlayer" + p + ";" + States(true));
