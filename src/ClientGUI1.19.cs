@@ -416,7 +416,7 @@ private void ShowGroup( int g2)
      if (Pe2.Live > 0)
        AT[p2] = true;
    }
-    iGroup = 0;
+    iGroup = g2;
     ShowPeon();
   }
 }
@@ -432,6 +432,7 @@ private void ShowGroup( int g2)
     PlayerMax = 4;
     bQuartett = true;
     TagLen = 1000;
+    ProductionTimeMultiplicator = 1;
     zoomFactor = 1.0f;
     GameSpeed = trackBar_Speed.Value;
     iGroup = -1;

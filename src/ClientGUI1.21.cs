@@ -129,7 +129,6 @@ namespace Tribes
 							{
 								listViewItem.SubItems.Add("" + arrayList.Count + " units");
 							}
-							this.lst_Game.Items[listViewItem.Index] = listViewItem;
 						}
 
 
@@ -320,7 +319,6 @@ namespace Tribes
 											{
 												this.lst_Game.Items[listViewItem2.Index].ForeColor = Color.Gray;
 											}
-											this.lst_Game.Items[listViewItem2.Index] = listViewItem2;
 										}
 									}
 								}
@@ -668,7 +666,6 @@ namespace Tribes
 									listViewItem9.Tag = 0;
 									listViewItem9.SubItems.Add("" + peontyp4.CostFood + " Food");
 									listViewItem9.ToolTipText = "ready to work";
-									this.lst_Game.Items[listViewItem9.Index] = listViewItem9;
 									num12 = 44;
 									// Child image switches between types 44 and 45 on odd and even
 									// rounds. The tag follows the image shown.
@@ -681,7 +678,6 @@ namespace Tribes
 									listViewItem9.Tag = num12;
 									listViewItem9.SubItems.Add("" + peontyp4.CostFood + " Food");
 									listViewItem9.ToolTipText = "needs time to grow up";
-									this.lst_Game.Items[listViewItem9.Index] = listViewItem9;
 									// Queen, King and Prince are offered only while the player has
 									// none and the rank has reached their StartingRank. The Prince
 									// also needs both Queen and King.
@@ -697,7 +693,6 @@ namespace Tribes
 												listViewItem9.SubItems.Add("" + peontyp4.CostFood + " Food");
 												listViewItem9.SubItems.Add("" + peontyp4.CostGold + " Gold");
 												listViewItem9.ToolTipText = "Heal hero";
-												this.lst_Game.Items[listViewItem9.Index] = listViewItem9;
 											}
 										}
 									}
@@ -713,7 +708,6 @@ namespace Tribes
 												listViewItem9.SubItems.Add("" + peontyp4.CostFood + " Food");
 												listViewItem9.SubItems.Add("" + peontyp4.CostGold + " Gold");
 												listViewItem9.ToolTipText = "Heal hero";
-												this.lst_Game.Items[listViewItem9.Index] = listViewItem9;
 											}
 										}
 									}
@@ -729,7 +723,6 @@ namespace Tribes
 												listViewItem9.SubItems.Add("" + peontyp4.CostFood + " Food");
 												listViewItem9.SubItems.Add("" + peontyp4.CostIron + " Iron");
 												listViewItem9.ToolTipText = "fighting hero";
-												this.lst_Game.Items[listViewItem9.Index] = listViewItem9;
 											}
 										}
 									}
@@ -781,7 +774,6 @@ namespace Tribes
 											{
 												listViewItem9.SubItems.Add("" + upgradeTyp.CostWood + " Wood");
 											}
-											this.lst_Game.Items[listViewItem9.Index] = listViewItem9;
 										}
 									}
 									// At rank 6 the next step is upgrade 75 rather than 1 + Rank.
@@ -826,7 +818,6 @@ namespace Tribes
 											{
 												listViewItem9.SubItems.Add("" + upgradeTyp2.CostWood + " Wood");
 											}
-											this.lst_Game.Items[listViewItem9.Index] = listViewItem9;
 										}
 									}
 									// Worker upgrades unlock one level per two ranks. At rank 3,
@@ -870,7 +861,6 @@ namespace Tribes
 											{
 												listViewItem9.SubItems.Add("" + upgradeTyp3.CostWood + " Wood");
 											}
-											this.lst_Game.Items[listViewItem9.Index] = listViewItem9;
 										}
 									}
 									break;
@@ -1007,7 +997,6 @@ namespace Tribes
 												listViewItem10.SubItems.Add("" + peontyp5.CostWood + " Wood");
 											}
 											listViewItem10.ToolTipText = "Live:" + peontyp5.MaxLive + "\nDamage:" + peontyp5.Damage + "\nRange:" + peontyp5.Range + "\nSpeed:" + peontyp5.Speed + "\nArmor:" + peontyp5.Armor;
-											this.lst_Game.Items[listViewItem10.Index] = listViewItem10;
 										}
 									}
 								}
@@ -1047,7 +1036,6 @@ namespace Tribes
 										{
 											listViewItem11.SubItems.Add("" + upgradeTyp4.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem11.Index] = listViewItem11;
 									}
 								}
 								if (!e.bNobleBarbarResearched && e.Rank > 0 && e.Rank < 3)
@@ -1086,7 +1074,6 @@ namespace Tribes
 										{
 											listViewItem12.SubItems.Add("" + upgradeTyp5.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem12.Index] = listViewItem12;
 									}
 								}
 								if (!e.bNobleVikingResearched && e.Rank >= 5 && e.Rank < 99)
@@ -1125,7 +1112,6 @@ namespace Tribes
 										{
 											listViewItem13.SubItems.Add("" + upgradeTyp6.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem13.Index] = listViewItem13;
 									}
 								}
 								if (!e.bDarkDwarfResearched && e.Rank >= 6 && e.Rank < 99)
@@ -1164,7 +1150,6 @@ namespace Tribes
 										{
 											listViewItem14.SubItems.Add("" + upgradeTyp7.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem14.Index] = listViewItem14;
 									}
 								}
 								break;
@@ -1179,7 +1164,6 @@ namespace Tribes
 									listViewItem15.SubItems.Add("" + peontyp6.CostFood + " Food");
 									listViewItem15.SubItems.Add("" + peontyp6.CostGold + " Gold");
 									listViewItem15.ToolTipText = "converts enemies";
-									this.lst_Game.Items[listViewItem15.Index] = listViewItem15;
 
 									// Hero 75 needs 5 units of type 73; hero 83 needs 5 units of
 									// type 12.
@@ -1195,7 +1179,6 @@ namespace Tribes
 											listViewItem15.SubItems.Add("" + peontyp6.CostFood + " Food");
 											listViewItem15.SubItems.Add("" + peontyp6.CostGold + " Gold");
 											listViewItem15.ToolTipText = "converts enemies";
-											this.lst_Game.Items[listViewItem15.Index] = listViewItem15;
 										}
 									}
 									if (!e.bGandalf)
@@ -1210,7 +1193,6 @@ namespace Tribes
 											listViewItem15.SubItems.Add("" + peontyp6.CostFood + " Food");
 											listViewItem15.SubItems.Add("" + peontyp6.CostGold + " Gold");
 											listViewItem15.ToolTipText = "Heals and Disasters";
-											this.lst_Game.Items[listViewItem15.Index] = listViewItem15;
 										}
 									}
 									dd = 12;
@@ -1222,7 +1204,6 @@ namespace Tribes
 										listViewItem15.SubItems.Add("" + peontyp6.CostFood + " Food");
 										listViewItem15.SubItems.Add("" + peontyp6.CostGold + " Gold");
 										listViewItem15.ToolTipText = "Heals and Disasters";
-										this.lst_Game.Items[listViewItem15.Index] = listViewItem15;
 									}
 
 									for (int di = 0; di < this.PT.Count; di++)
@@ -1235,7 +1216,6 @@ namespace Tribes
 											ListViewItem listViewItem16 = this.lst_Game.Items.Add(peontyp7.Name, di);
 											listViewItem16.Tag = di;
 											listViewItem16.ToolTipText = "Live:" + peontyp7.MaxLive + "\nDamage:" + peontyp7.Damage + "\nRange:" + peontyp7.Range + "\nSpeed:" + peontyp7.Speed + "\nArmor:" + peontyp7.Armor;
-											this.lst_Game.Items[listViewItem16.Index] = listViewItem16;
 											if (peontyp7.CostFood > 0)
 											{
 												listViewItem16.SubItems.Add("" + peontyp7.CostFood + " Food");
@@ -1306,7 +1286,6 @@ namespace Tribes
 											{
 												listViewItem17.SubItems.Add("" + upgradeTyp8.CostWood + " Wood");
 											}
-											this.lst_Game.Items[listViewItem17.Index] = listViewItem17;
 										}
 									}
 									if ((int)e.BlackMagic < (int)e.Rank)
@@ -1356,7 +1335,6 @@ namespace Tribes
 											{
 												listViewItem18.SubItems.Add("" + upgradeTyp9.CostWood + " Wood");
 											}
-											this.lst_Game.Items[listViewItem18.Index] = listViewItem18;
 										}
 									}
 									// Only building type 2 can expand to type 71, although types
@@ -1391,7 +1369,6 @@ namespace Tribes
 											{
 												listViewItem15.SubItems.Add("" + (tctyp6.CostStone - tctyp5.CostStone) + " Stone");
 											}
-											this.lst_Game.Items[listViewItem15.Index] = listViewItem15;
 										}
 									}
 									if (e.Rank == 7 && e.bBlackPowder && !e.bHolyGrenade)
@@ -1404,7 +1381,6 @@ namespace Tribes
 										listViewItem15.Tag = 1029;
 										listViewItem15.SubItems.Add("" + 10 + " Iron");
 										listViewItem15.SubItems.Add("" + 2 + " Magic");
-										this.lst_Game.Items[listViewItem15.Index] = listViewItem15;
 									}
 									break;
 								}
@@ -1447,7 +1423,6 @@ namespace Tribes
 										{
 											listViewItem19.SubItems.Add("" + upgradeTyp10.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem19.Index] = listViewItem19;
 									}
 								}
 								// Gold, stone and iron each allow one level per rank. Their
@@ -1488,7 +1463,6 @@ namespace Tribes
 										{
 											listViewItem20.SubItems.Add("" + upgradeTyp11.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem20.Index] = listViewItem20;
 									}
 								}
 								if ((int)e.iStoneResearched < (int)e.Rank)
@@ -1527,7 +1501,6 @@ namespace Tribes
 										{
 											listViewItem21.SubItems.Add("" + upgradeTyp12.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem21.Index] = listViewItem21;
 									}
 								}
 								if ((int)e.iIronResearched < (int)e.Rank)
@@ -1566,7 +1539,6 @@ namespace Tribes
 										{
 											listViewItem22.SubItems.Add("" + upgradeTyp13.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem22.Index] = listViewItem22;
 									}
 								}
 								break;
@@ -1586,7 +1558,6 @@ namespace Tribes
 										listViewItem23.Tag = num16;
 										listViewItem23.SubItems.Add("" + peontyp8.CostFood + " Food");
 										listViewItem23.ToolTipText = "Live:" + peontyp8.MaxLive + "\nDamage:" + peontyp8.Damage + "\nRange:" + peontyp8.Range + "\nSpeed:" + peontyp8.Speed + "\nArmor:" + peontyp8.Armor;
-										this.lst_Game.Items[listViewItem23.Index] = listViewItem23;
 									}
 									if (!e.bWerWolveResearched && e.Rank < 4 && e.Rank > 0)
 									{
@@ -1624,7 +1595,6 @@ namespace Tribes
 											{
 												listViewItem24.SubItems.Add("" + upgradeTyp14.CostWood + " Wood");
 											}
-											this.lst_Game.Items[listViewItem24.Index] = listViewItem24;
 										}
 									}
 									if (!e.bWolverine)
@@ -1638,7 +1608,6 @@ namespace Tribes
 											listViewItem25.Tag = ff;
 											listViewItem25.SubItems.Add("" + peontyp9.CostFood + " Food");
 											listViewItem25.ToolTipText = "Live:" + peontyp9.MaxLive + "\nDamage:" + peontyp9.Damage + "\nRange:" + peontyp9.Range + "\nSpeed:" + peontyp9.Speed + "\nArmor:" + peontyp9.Armor;
-											this.lst_Game.Items[listViewItem25.Index] = listViewItem25;
 										}
 									}
 									if (e.Rank >= 1)
@@ -1667,7 +1636,6 @@ namespace Tribes
 											{
 												listViewItem26.SubItems.Add("" + (tctyp8.CostStone - tctyp7.CostStone) + " Stone");
 											}
-											this.lst_Game.Items[listViewItem26.Index] = listViewItem26;
 										}
 									}
 									break;
@@ -1713,7 +1681,6 @@ namespace Tribes
 										{
 											listViewItem27.SubItems.Add("" + upgradeTyp15.CostStone + " Stone");
 										}
-										this.lst_Game.Items[listViewItem27.Index] = listViewItem27;
 									}
 								}
 								break;
@@ -1754,7 +1721,6 @@ namespace Tribes
 										{
 											listViewItem28.SubItems.Add("" + upgradeTyp16.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem28.Index] = listViewItem28;
 									}
 								}
 								break;
@@ -1768,49 +1734,41 @@ namespace Tribes
 									ListViewItem listViewItem29 = this.lst_Game.Items.Add("Sell 100 Food", this.PT.Count + UT.Count + this.TCT.Count + fx);
 									listViewItem29.Tag = 1018;
 									listViewItem29.SubItems.Add("+ " + FoodRate + " Gold");
-									this.lst_Game.Items[listViewItem29.Index] = listViewItem29;
 
 									fx++;
 									listViewItem29 = this.lst_Game.Items.Add("Buy 100 Food", this.PT.Count + UT.Count + this.TCT.Count + fx);
 									listViewItem29.Tag = 1019;
 									listViewItem29.SubItems.Add("" + FoodRate + " Gold");
-									this.lst_Game.Items[listViewItem29.Index] = listViewItem29;
 
 									fx++;
 									listViewItem29 = this.lst_Game.Items.Add("Sell 100 Wood", this.PT.Count + UT.Count + this.TCT.Count + fx);
 									listViewItem29.Tag = 1020;
 									listViewItem29.SubItems.Add("+ " + WoodRate + " Gold");
-									this.lst_Game.Items[listViewItem29.Index] = listViewItem29;
 
 									fx++;
 									listViewItem29 = this.lst_Game.Items.Add("Buy 100 Wood", this.PT.Count + UT.Count + this.TCT.Count + fx);
 									listViewItem29.Tag = 1021;
 									listViewItem29.SubItems.Add("" + WoodRate + " Gold");
-									this.lst_Game.Items[listViewItem29.Index] = listViewItem29;
 
 									fx++;
 									listViewItem29 = this.lst_Game.Items.Add("Sell 100 Stone", this.PT.Count + UT.Count + this.TCT.Count + fx);
 									listViewItem29.Tag = 1022;
 									listViewItem29.SubItems.Add("+ " + StoneRate + " Gold");
-									this.lst_Game.Items[listViewItem29.Index] = listViewItem29;
 
 									fx++;
 									listViewItem29 = this.lst_Game.Items.Add("Buy 100 Stone", this.PT.Count + UT.Count + this.TCT.Count + fx);
 									listViewItem29.Tag = 1023;
 									listViewItem29.SubItems.Add("" + StoneRate + " Gold");
-									this.lst_Game.Items[listViewItem29.Index] = listViewItem29;
 
 									fx++;
 									listViewItem29 = this.lst_Game.Items.Add("Sell 100 Iron", this.PT.Count + UT.Count + this.TCT.Count + fx);
 									listViewItem29.Tag = 1024;
 									listViewItem29.SubItems.Add("+ " + IronRate + " Gold");
-									this.lst_Game.Items[listViewItem29.Index] = listViewItem29;
 
 									fx++;
 									listViewItem29 = this.lst_Game.Items.Add("Buy 100 Iron", this.PT.Count + UT.Count + this.TCT.Count + fx);
 									listViewItem29.Tag = 1025;
 									listViewItem29.SubItems.Add("" + IronRate + " Gold");
-									this.lst_Game.Items[listViewItem29.Index] = listViewItem29;
 
 									fx++;
 									break;
@@ -1874,7 +1832,6 @@ namespace Tribes
 												listViewItem30.SubItems.Add("" + peontyp10.CostWood + " Wood");
 											}
 											listViewItem30.ToolTipText = "Live:" + peontyp10.MaxLive + "\nDamage:" + peontyp10.Damage + "\nRange:" + peontyp10.Range + "\nSpeed:" + peontyp10.Speed + "\nArmor:" + peontyp10.Armor;
-											this.lst_Game.Items[listViewItem30.Index] = listViewItem30;
 										}
 									}
 								}
@@ -1916,7 +1873,6 @@ namespace Tribes
 										{
 											listViewItem31.SubItems.Add("" + upgradeTyp17.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem31.Index] = listViewItem31;
 									}
 								}
 								break;
@@ -1959,7 +1915,6 @@ namespace Tribes
 										{
 											listViewItem32.SubItems.Add("" + upgradeTyp18.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem32.Index] = listViewItem32;
 									}
 								}
 								break;
@@ -2002,7 +1957,6 @@ namespace Tribes
 										{
 											listViewItem33.SubItems.Add("" + upgradeTyp19.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem33.Index] = listViewItem33;
 									}
 								}
 								if ((int)e.iDamageResearched + 2 < (int)e.Rank && (int)e.iDamageResearched < 3)
@@ -2041,7 +1995,6 @@ namespace Tribes
 										{
 											listViewItem34.SubItems.Add("" + upgradeTyp20.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem34.Index] = listViewItem34;
 									}
 								}
 								if ((int)e.iRangeResearched + 2 < (int)e.Rank && (int)e.iRangeResearched < 3)
@@ -2080,7 +2033,6 @@ namespace Tribes
 										{
 											listViewItem35.SubItems.Add("" + upgradeTyp21.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem35.Index] = listViewItem35;
 									}
 								}
 								// Once a line is fully researched (level 3), its enchanted item
@@ -2092,7 +2044,6 @@ namespace Tribes
 									listViewItem36.Tag = 1010;
 									listViewItem36.SubItems.Add("" + 50 + " Wood");
 									listViewItem36.SubItems.Add("" + 2 + " Mana");
-									this.lst_Game.Items[listViewItem36.Index] = listViewItem36;
 								}
 								if (e.iArmorResearched == 3)
 								{
@@ -2101,7 +2052,6 @@ namespace Tribes
 									listViewItem37.Tag = 1011;
 									listViewItem37.SubItems.Add("" + 50 + " Wood");
 									listViewItem37.SubItems.Add("" + 2 + " Mana");
-									this.lst_Game.Items[listViewItem37.Index] = listViewItem37;
 								}
 								if (e.iRangeResearched == 3)
 								{
@@ -2110,7 +2060,6 @@ namespace Tribes
 									listViewItem38.Tag = 1012;
 									listViewItem38.SubItems.Add("" + 50 + " Wood");
 									listViewItem38.SubItems.Add("" + 2 + " Mana");
-									this.lst_Game.Items[listViewItem38.Index] = listViewItem38;
 								}
 								if (e.Rank == 7 && e.bBlackPowder)
 								{
@@ -2118,7 +2067,6 @@ namespace Tribes
 									ListViewItem listViewItem39 = this.lst_Game.Items.Add(lootTyp5.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 45);
 									listViewItem39.Tag = 1028;
 									listViewItem39.SubItems.Add("" + 10 + " Iron");
-									this.lst_Game.Items[listViewItem39.Index] = listViewItem39;
 								}
 								if (e.bBlackPowder && e.Rank > 6 && !e.bGun)
 								{
@@ -2156,7 +2104,6 @@ namespace Tribes
 										{
 											listViewItem40.SubItems.Add("" + upgradeTyp22.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem40.Index] = listViewItem40;
 									}
 								}
 								if (e.bGun && e.Rank > 6 && !e.bLaser)
@@ -2195,7 +2142,6 @@ namespace Tribes
 										{
 											listViewItem41.SubItems.Add("" + upgradeTyp23.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem41.Index] = listViewItem41;
 									}
 								}
 								if (e.bGun && e.Rank > 6 && !e.bTank)
@@ -2234,7 +2180,6 @@ namespace Tribes
 										{
 											listViewItem42.SubItems.Add("" + upgradeTyp24.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem42.Index] = listViewItem42;
 									}
 								}
 								// Upgrade 78 needs both the tank and laser research.
@@ -2274,7 +2219,6 @@ namespace Tribes
 										{
 											listViewItem43.SubItems.Add("" + upgradeTyp25.CostWood + " Wood");
 										}
-										this.lst_Game.Items[listViewItem43.Index] = listViewItem43;
 									}
 								}
 								break;
@@ -2303,7 +2247,6 @@ namespace Tribes
 										{
 											listViewItem44.SubItems.Add("" + (tctyp10.CostStone - tctyp9.CostStone) + " Stone");
 										}
-										this.lst_Game.Items[listViewItem44.Index] = listViewItem44;
 									}
 								}
 								break;
@@ -2332,7 +2275,6 @@ namespace Tribes
 										{
 											listViewItem45.SubItems.Add("" + (tctyp12.CostStone - tctyp11.CostStone) + " Stone");
 										}
-										this.lst_Game.Items[listViewItem45.Index] = listViewItem45;
 									}
 								}
 								break;
@@ -2378,7 +2320,6 @@ namespace Tribes
 										{
 											listViewItem46.SubItems.Add("" + upgradeTyp26.CostStone + " Stone");
 										}
-										this.lst_Game.Items[listViewItem46.Index] = listViewItem46;
 									}
 								}
 								break;
@@ -2456,7 +2397,6 @@ namespace Tribes
 													listViewItem47.SubItems.Add("" + peontyp11.CostWood + " Wood");
 												}
 												listViewItem47.ToolTipText = "Live:" + peontyp11.MaxLive + "\nDamage:" + peontyp11.Damage + "\nRange:" + peontyp11.Range + "\nSpeed:" + peontyp11.Speed + "\nArmor:" + peontyp11.Armor;
-												this.lst_Game.Items[listViewItem47.Index] = listViewItem47;
 											}
 										}
 									}
@@ -2498,7 +2438,6 @@ namespace Tribes
 											{
 												listViewItem48.SubItems.Add("" + upgradeTyp27.CostWood + " Wood");
 											}
-											this.lst_Game.Items[listViewItem48.Index] = listViewItem48;
 										}
 									}
 									if (!e.bFortressResearched && e.Rank >= 5)
@@ -2541,7 +2480,6 @@ namespace Tribes
 											{
 												listViewItem49.SubItems.Add("" + upgradeTyp28.CostStone + " Stone");
 											}
-											this.lst_Game.Items[listViewItem49.Index] = listViewItem49;
 										}
 									}
 								}
@@ -2592,7 +2530,6 @@ namespace Tribes
 													listViewItem50.SubItems.Add("" + peontyp12.CostWood + " Wood");
 												}
 												listViewItem50.ToolTipText = "Live:" + peontyp12.MaxLive + "\nDamage:" + peontyp12.Damage + "\nRange:" + peontyp12.Range + "\nSpeed:" + peontyp12.Speed + "\nArmor:" + peontyp12.Armor;
-												this.lst_Game.Items[listViewItem50.Index] = listViewItem50;
 											}
 										}
 									}
@@ -2615,7 +2552,6 @@ namespace Tribes
 												listViewItem52.Tag = 1004 + jo * 2 + jp;
 												listViewItem52.SubItems.Add("" + 10 * (1 + jo) + " Wood");
 												listViewItem52.SubItems.Add("" + (1 + jo) + " Gold");
-												this.lst_Game.Items[listViewItem52.Index] = listViewItem52;
 											}
 										}
 									}
@@ -2626,7 +2562,6 @@ namespace Tribes
 										listViewItem51.Tag = 1014;
 										listViewItem51.SubItems.Add("" + 20 + " Wood");
 										listViewItem51.SubItems.Add("" + 5 + " Gold");
-										this.lst_Game.Items[listViewItem51.Index] = listViewItem51;
 									}
 									if (e.Rank >= 2)
 									{
@@ -2635,7 +2570,6 @@ namespace Tribes
 										listViewItem52.Tag = 1013;
 										listViewItem52.SubItems.Add("" + 20 + " Wood");
 										listViewItem52.SubItems.Add("" + 5 + " Gold");
-										this.lst_Game.Items[listViewItem52.Index] = listViewItem52;
 									}
 									if (!e.bBlackPowder && e.Rank > 3)
 									{
@@ -2673,7 +2607,6 @@ namespace Tribes
 											{
 												listViewItem53.SubItems.Add("" + upgradeTyp29.CostWood + " Wood");
 											}
-											this.lst_Game.Items[listViewItem53.Index] = listViewItem53;
 										}
 									}
 									if (e.Rank < 6)
@@ -2685,7 +2618,6 @@ namespace Tribes
 										listViewItem56.SubItems.Add("" + peontyp13.CostFood + " Food");
 										listViewItem56.SubItems.Add("" + peontyp13.CostMagic + " Mana");
 										listViewItem56.ToolTipText = "Explorer";
-										this.lst_Game.Items[listViewItem56.Index] = listViewItem56;
 									}
 									if (e.Rank > 4)
 									{
@@ -2698,7 +2630,6 @@ namespace Tribes
 										listViewItem57.SubItems.Add("" + (peontyp14.CostMagic + (int)e.UnitCtr[93] * 10) + " Magic");
 										listViewItem57.SubItems.Add("" + peontyp14.CostGold + " Gold");
 										listViewItem57.ToolTipText = "Morphing Life leecher";
-										this.lst_Game.Items[listViewItem57.Index] = listViewItem57;
 									}
 									if (e.Rank > 5)
 									{
@@ -2707,7 +2638,6 @@ namespace Tribes
 										listViewItem58.Tag = 1026;
 										listViewItem58.SubItems.Add("" + 20 + " Iron");
 										listViewItem58.SubItems.Add("" + 2 + " Magic");
-										this.lst_Game.Items[listViewItem58.Index] = listViewItem58;
 									}
 									break;
 
@@ -2732,7 +2662,6 @@ namespace Tribes
 										{
 											listViewItem59.SubItems.Add("" + (tctyp14.CostStone - tctyp13.CostStone) + " Stone");
 										}
-										this.lst_Game.Items[listViewItem59.Index] = listViewItem59;
 									}
 									break;
 								}
@@ -2757,7 +2686,6 @@ namespace Tribes
 										listViewItem60.Tag = 1017;
 										listViewItem60.SubItems.Add("Close Gate");
 									}
-									this.lst_Game.Items[listViewItem60.Index] = listViewItem60;
 									break;
 								}
 							case 31:
@@ -2801,7 +2729,6 @@ namespace Tribes
 										{
 											listViewItem61.SubItems.Add("" + upgradeTyp30.CostStone + " Stone");
 										}
-										this.lst_Game.Items[listViewItem61.Index] = listViewItem61;
 									}
 								}
 								break;
@@ -2847,7 +2774,6 @@ namespace Tribes
 													listViewItem62.SubItems.Add("" + peontyp15.CostWood + " Wood");
 												}
 												listViewItem62.ToolTipText = "Live:" + peontyp15.MaxLive + "\nDamage:" + peontyp15.Damage + "\nRange:" + peontyp15.Range + "\nSpeed:" + peontyp15.Speed + "\nArmor:" + peontyp15.Armor;
-												this.lst_Game.Items[listViewItem62.Index] = listViewItem62;
 											}
 										}
 									}
@@ -2903,7 +2829,6 @@ namespace Tribes
 													listViewItem63.SubItems.Add("" + peontyp16.CostWood + " Wood");
 												}
 												listViewItem63.ToolTipText = "Live:" + peontyp16.MaxLive + "\nDamage:" + peontyp16.Damage + "\nRange:" + peontyp16.Range + "\nSpeed:" + peontyp16.Speed + "\nArmor:" + peontyp16.Armor;
-												this.lst_Game.Items[listViewItem63.Index] = listViewItem63;
 											}
 										}
 									}
@@ -2943,7 +2868,6 @@ namespace Tribes
 											{
 												listViewItem64.SubItems.Add("" + upgradeTyp31.CostWood + " Wood");
 											}
-											this.lst_Game.Items[listViewItem64.Index] = listViewItem64;
 										}
 									}
 									break;
@@ -2957,7 +2881,6 @@ namespace Tribes
 									listViewItem65.SubItems.Add("" + peontyp17.CostIron + " Iron");
 									listViewItem65.SubItems.Add("" + peontyp17.CostGold + " Gold");
 									listViewItem65.ToolTipText = "Needs Oil";
-									this.lst_Game.Items[listViewItem65.Index] = listViewItem65;
 									break;
 								}
 							case 68:
@@ -3029,7 +2952,6 @@ namespace Tribes
 													listViewItem66.SubItems.Add("" + peontyp18.CostWood + " Wood");
 												}
 												listViewItem66.ToolTipText = "Live:" + peontyp18.MaxLive + "\nDamage:" + peontyp18.Damage + "\nRange:" + peontyp18.Range + "\nSpeed:" + peontyp18.Speed + "\nArmor:" + peontyp18.Armor;
-												this.lst_Game.Items[listViewItem66.Index] = listViewItem66;
 											}
 										}
 									}
@@ -3069,7 +2991,6 @@ namespace Tribes
 											{
 												listViewItem67.SubItems.Add("" + upgradeTyp32.CostWood + " Wood");
 											}
-											this.lst_Game.Items[listViewItem67.Index] = listViewItem67;
 										}
 									}
 									break;
@@ -3089,7 +3010,6 @@ namespace Tribes
 							{
 								listViewItem69.SubItems.Add("+ " + tctyp4.CostStone / 2 + " Stone");
 							}
-							this.lst_Game.Items[listViewItem69.Index] = listViewItem69;
 						}
 					}
 					// Refreshed every call: slot 0 of the queue view shows what is being produced
@@ -3523,7 +3443,6 @@ namespace Tribes
 												listViewItem71.SubItems.Add("" + tctyp15.CostGold + " Gold");
 											}
 											listViewItem71.ToolTipText = tctyp15.ToolTip;
-											this.lst_Game.Items[listViewItem71.Index] = listViewItem71;
 										}
 									}
 								}
@@ -3532,7 +3451,6 @@ namespace Tribes
 								// the cancel picture.
 								listViewItem72.Tag = 230467;
 								listViewItem72.ToolTipText = "Cancels the Construction";
-								this.lst_Game.Items[listViewItem72.Index] = listViewItem72;
 							}
 							else
 							{
@@ -3551,7 +3469,6 @@ namespace Tribes
 									{
 										listViewItem73.ForeColor = Color.Green;
 									}
-									this.lst_Game.Items[listViewItem73.Index] = listViewItem73;
 								}
 							}
 							if (peon6.Typ == 14)
@@ -3559,34 +3476,29 @@ namespace Tribes
 								ListViewItem listViewItem74 = this.lst_Game.Items.Add("Bear Trap", this.PT.Count + this.TCT.Count + this.UT.Count);
 								listViewItem74.SubItems.Add("costs 10 Mana");
 								listViewItem74.Tag = -999;
-								this.lst_Game.Items[listViewItem74.Index] = listViewItem74;
 							}
 							if (peontyp23.bStealth)
 							{
 								ListViewItem listViewItem75 = this.lst_Game.Items.Add("Stealth Toggle", 72);
 								listViewItem75.Tag = -999;
-								this.lst_Game.Items[listViewItem75.Index] = listViewItem75;
 							}
 							if (peon6.Typ == 54 || peon6.Typ == 55)
 							{
 								ListViewItem listViewItem76 = this.lst_Game.Items.Add("Call Elemental", 56 + ((int)this.Round % 4));
 								listViewItem76.SubItems.Add("costs 50 Mana");
 								listViewItem76.Tag = -994;
-								this.lst_Game.Items[listViewItem76.Index] = listViewItem76;
 							}
 							if (!this.bApokalypse && peon6.Typ == 10)
 							{
 								ListViewItem listViewItem77 = this.lst_Game.Items.Add("Call Apokalypse", this.PT.Count + this.TCT.Count + this.UT.Count + 36);
 								listViewItem77.Tag = -993;
 								listViewItem77.ToolTipText = "call the the Wyvern of Archon !";
-								this.lst_Game.Items[listViewItem77.Index] = listViewItem77;
 							}
 							if (!this.bApokalypse && peon6.Typ == 12)
 							{
 								ListViewItem listViewItem78 = this.lst_Game.Items.Add("TileHagel", this.img_Typ48.Images.Count - 2);
 								listViewItem78.Tag = -992;
 								listViewItem78.SubItems.Add("costs 75 Mana");
-								this.lst_Game.Items[listViewItem78.Index] = listViewItem78;
 							}
 							for (int mz = 0; mz < peon6.L.Count; mz++)
 							{
@@ -3603,7 +3515,6 @@ namespace Tribes
 								// Carried items are tagged 10000 + their position in the unit's
 								// loot list, not their loot type.
 								listViewItem79.Tag = 10000 + mz;
-								this.lst_Game.Items[listViewItem79.Index] = listViewItem79;
 							}
 							if (peontyp23.MaxOnBoard > 0)
 							{
@@ -4130,14 +4041,12 @@ namespace Tribes
 												listViewItem81.SubItems.Add("" + tctyp16.CostGold + " Gold");
 											}
 											listViewItem81.ToolTipText = tctyp16.ToolTip;
-											this.lst_Game.Items[listViewItem81.Index] = listViewItem81;
 										}
 									}
 								}
 								ListViewItem listViewItem82 = this.lst_Game.Items.Add("Cancel", this.img_Typ48.Images.Count - 1);
 								listViewItem82.Tag = 230467;
 								listViewItem82.ToolTipText = "Cancels the Construction";
-								this.lst_Game.Items[listViewItem82.Index] = listViewItem82;
 							}
 						}
 						else
@@ -4224,7 +4133,6 @@ namespace Tribes
 											num30 = 0;
 										}
 										this.lst_Game.Items[listViewItem83.Index].BackColor = Color.FromArgb(num30, 0, 0);
-										this.lst_Game.Items[listViewItem83.Index] = listViewItem83;
 									}
 								}
 								this.lbl_Typ.Text = "" + this.lst_Game.Items.Count + " units";

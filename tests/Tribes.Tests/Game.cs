@@ -13,7 +13,8 @@ namespace Tribes.Tests
 	/// </summary>
 	static class Game
 	{
-		static int nextPort = 10101;
+		// Ports apart from the default 10001 and from other test runs on this machine.
+		static int nextPort = 11000 + Process.GetCurrentProcess().Id % 20000;
 
 		public static T Get<T>(object o, string name)
 		{

@@ -6,15 +6,23 @@ namespace Tribes.Tests
 	public class GameStartTests
 	{
 		[Fact]
-		public void HostWithAiOpponentsRunsAndAdvancesRounds()
+		public void HostWithAiOpponentsRunsWithTheSettingsAndTheAiBuilds()
 		{
-			var f = Game.Host();
+			var f = Game.Host(g =>
+			{
+				g.D.trackBar_MapSize.Value = 1;
+				g.D.cb_Player4.SelectedIndex = 2;   // Off: the slot that starts bottom right
+			});
 			Assert.Equal(0, f.plnr);
-			for (int i = 1; i < 4; i++)
-				Assert.True(((ClientGUI1.PlayerTyp)f.Player[i]).bKI);
+			Assert.Equal(128, f.MAX_Lab);
+			var off = (ClientGUI1.PlayerTyp)f.Player[2];
+			Assert.False(off.bActivated);
+			Assert.True(((ClientGUI1.PlayerTyp)f.Player[1]).bKI && ((ClientGUI1.PlayerTyp)f.Player[3]).bKI);
 			int r = f.Round;
 			Assert.True(Game.Pump(() => f.Round > r + 40, 30));
 			Assert.NotEmpty(((ClientGUI1.PlayerTyp)f.Player[0]).P);
+			f.GameSpeed = 1;
+			Assert.True(Game.Pump(() => ((ClientGUI1.PlayerTyp)f.Player[1]).T.Count > 1, 40), "the AI builds nothing");
 			Game.Close(f);
 		}
 
