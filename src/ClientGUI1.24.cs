@@ -569,7 +569,8 @@ namespace Tribes
 
         private void cmd_cancel_Click(object sender, System.EventArgs e)
         {
-            CloseGame();
+            // Closing the form runs CloseGame (Form1_FormClosing) and ends the program.
+            Close();
         }
 
         private void LogFile()

@@ -617,7 +617,7 @@ namespace Tribes
                     // Workers alone do not keep a player alive.
                     if (RetVal == false)    // ATTENTION PEONTYP WORKERS
                            { 
-                            p1.Live = 0;
+                            p1.Live = 0;Player[p] = p1;
 
                             if (plnr == p) 
                                {
