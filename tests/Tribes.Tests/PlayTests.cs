@@ -91,8 +91,8 @@ namespace Tribes.Tests
 			Game.Close(f);
 		}
 
-		/// <summary>The nearest tile to (x,y) whose 2x2 block is free ground.</summary>
-		static System.Drawing.Point Free(ClientGUI1 f, int x, int y)
+		/// <summary>The nearest tile to (x,y) whose n x n block is free ground.</summary>
+		static System.Drawing.Point Free(ClientGUI1 f, int x, int y, int n = 2)
 		{
 			var gb = f.gameBoard;
 			System.Func<ClientGUI1.TileLocation, bool> ok = l => l.Middle == 0 && l.Ground != 0;
@@ -100,7 +100,11 @@ namespace Tribes.Tests
 			for (int d = 1; d < 12 && best.X < 0; d++)
 				for (int i = x - d; i <= x + d && best.X < 0; i++)
 					for (int j = y - d; j <= y + d && best.X < 0; j++)
-						if (ok(gb[i, j]) && ok(gb[i + 1, j]) && ok(gb[i, j + 1]) && ok(gb[i + 1, j + 1])) best = new System.Drawing.Point(i, j);
+					{
+						bool all = true;
+						for (int k = 0; k < n * n; k++) all &= ok(gb[i + k % n, j + k / n]);
+						if (all) best = new System.Drawing.Point(i, j);
+					}
 			Assert.True(best.X >= 0, "no tile found");
 			return best;
 		}
@@ -136,6 +140,67 @@ namespace Tribes.Tests
 			Assert.Equal(new[] { wood - 50, stone }, new[] { Me(f).Wood, Me(f).Stone });
 			Assert.DoesNotContain(-77, Tc(f, 0).OrderList.ToArray());
 			Assert.NotEqual(-77, Tc(f, 0).NextPeonTyp);
+			Game.Close(f);
+		}
+
+		/// <summary>
+		/// Presses mouse button b (1 left, 3 right) with xdotool over tile (x,y) of the Display
+		/// window, inverting ComputeMousePos for the view centre vx,vy.
+		/// </summary>
+		static void Mouse(ClientGUI1 f, int x, int y, int b)
+		{
+			double u = x - f.vx + 0.5, v = y - f.vy + 0.5;
+			int sx = f.D.Left + 32 + (int)(f.D.Width / 2 + 16 * (u - v)), sy = f.D.Top + 16 + (int)(f.D.Height / 2 + 8 * (u + v));
+			foreach (var a in new[] { "mousemove " + sx + " " + sy, "mousedown " + b, "mouseup " + b })
+			{
+				System.Diagnostics.Process.Start("xdotool", a).WaitForExit();
+				Game.Pump(() => false, 1);
+			}
+		}
+
+		[Fact]
+		public void MouseSelectsAUnitOnItsTileAndARightClickMovesIt()
+		{
+			var f = Host();
+			var p = Peon(f, 1);
+			Assert.Equal(-1, Game.Get<int>(f, "PeonSelected"));
+			Mouse(f, p.X, p.Y, 1);
+			Assert.Equal(1, Game.Get<int>(f, "PeonSelected"));
+			Assert.True((bool)Game.Get<ArrayList>(f, "AT")[1]);
+			var s = Free(f, p.X + 5, p.Y + 2, 3);
+			Mouse(f, s.X + 1, s.Y + 1, 3);
+			System.Func<ClientGUI1.Peon, int> d = q => System.Math.Abs(q.X - s.X - 1) + System.Math.Abs(q.Y - s.Y - 1);
+			Assert.True(d(p) > 3 && Game.Pump(() => d(Peon(f, 1)) <= 2, 20), "unit not moved");
+			Game.Close(f);
+		}
+
+		[Fact]
+		public void WorkersBuildASawmillPlacedWithTheMouseAndGatherWoodForIt()
+		{
+			var f = Host();
+			var p = Peon(f, 1);
+			var gb = f.gameBoard;
+			System.Func<int, int, bool> tree = (i, j) => (int)gb[i, j].Middle >= 0xbaa && (int)gb[i, j].Middle < 0xbb9;
+			var t = new System.Drawing.Point(-1, -1);
+			for (int d = 1; d < 30 && t.X < 0; d++)
+				for (int i = p.X - d; i <= p.X + d; i++)
+					for (int j = p.Y - d; j <= p.Y + d; j++)
+						if (t.X < 0 && tree(i, j)) t = new System.Drawing.Point(i, j);
+			var s = Free(f, t.X, t.Y);
+			int wood = Me(f).Wood, n = Me(f).T.Count;
+			Click(f, 1);
+			Click(f, 6);
+			f.vx = s.X; f.vy = s.Y;
+			Mouse(f, s.X, s.Y, 1);
+			Assert.True(Game.Pump(() => Me(f).Wood == wood - 100, 10), "site not paid");
+			Assert.True(Game.Pump(() => Me(f).T.Count == n + 1 && Tc(f, n).Live > 0, 20), "sawmill not finished");
+			Assert.Equal(new[] { 6, s.X, s.Y }, new[] { Tc(f, n).Typ, Tc(f, n).X, Tc(f, n).Y });
+			Assert.Equal(0, Peon(f, 2).Typ);
+			Mouse(f, Peon(f, 2).X, Peon(f, 2).Y, 1);
+			Mouse(f, t.X, t.Y, 3);
+			Assert.Equal(new[] { 1, t.X, t.Y }, new[] { Peon(f, 2).Typ, Peon(f, 2).ResX, Peon(f, 2).ResY });
+			Assert.True(Game.Pump(() => Peon(f, 2).Wood > 0, 20), "no wood chopped");
+			Assert.True(Game.Pump(() => Me(f).Wood > wood - 100, 20), "no wood delivered");
 			Game.Close(f);
 		}
 	}
