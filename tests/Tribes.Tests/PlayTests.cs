@@ -203,5 +203,52 @@ namespace Tribes.Tests
 			Assert.True(Game.Pump(() => Me(f).Wood > wood - 100, 20), "no wood delivered");
 			Game.Close(f);
 		}
+	
+		static void Key(string a) { System.Diagnostics.Process.Start("xdotool", a).WaitForExit(); Game.Pump(() => false, 1); }
+
+		[Fact]
+		public void RightClicksHealAttackAndSetTheRallyPoint()
+		{
+			var f = Host();
+			var v = Peon(f, 1);
+			v.Live = 5; Me(f).P[1] = v;
+			Mouse(f, Peon(f, 0).X, Peon(f, 0).Y, 1);
+			Mouse(f, v.X, v.Y, 3);
+			Assert.True(Game.Pump(() => Peon(f, 0).EnemyPeon == 1 && Game.Get<ListBox>(f, "lst_Report").Items.Contains("Manualheal"), 10), "no heal order");
+			var m = (ClientGUI1.MonsterTyp)Game.Get<ArrayList>(f, "Monster")[8];
+			Game.Call(f, "AddOrder", "PA2," + m.x + "," + m.y + ",-1,8");
+			Assert.True(Game.Pump(() => Peon(f, 2).Status == 12 && Peon(f, 2).EnemyTribe == -1 && Peon(f, 2).EnemyPeon == 8, 10), "no attack");
+			var a = Free(f, v.X + 4, v.Y + 4, 3);
+			Mouse(f, Peon(f, 3).X, Peon(f, 3).Y, 1);
+			Click(f, 230467);
+			Click(f, -1);
+			Mouse(f, a.X + 1, a.Y + 1, 3);
+			Assert.True(Game.Pump(() => System.Math.Abs(Tc(f, 0).DX - a.X - 1) <= 1 && System.Math.Abs(Tc(f, 0).DY - a.Y - 1) <= 1, 10), "rally point not moved");
+			Game.Close(f);
+		}
+
+		[Fact]
+		public void SideButtonsRecentreOrSelectAndCtrlTrainsFive()
+		{
+			var f = Host();
+			Game.Call(f, "cmd_Idle_Click", null, null);
+			Assert.Equal(new[] { 1, Peon(f, 1).X, Peon(f, 1).Y }, new[] { Game.Get<int>(f, "PeonSelected"), f.vx, f.vy });
+			f.AlarmX = 40; f.AlarmY = 50;
+			Game.Call(f, "cmd_Alarm_Click", null, null);
+			Assert.Equal(new[] { 40, 50 }, new[] { f.vx, f.vy });
+			Game.Call(f, "cmd_Home_Click", null, null);
+			Assert.Equal(new[] { 0, Me(f).x, Me(f).y }, new[] { f.TCSelected, f.vx, f.vy });
+			var r = Game.Get<Panel>(f, "pan_Radar");
+			Game.Call(f, "pan_Radar_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, r.Width / 2, r.Height / 4, 0));
+			int span = f.MAX_Lab + 2 * f.Ocean;
+			Assert.Equal(new[] { r.Width / 2 * span / r.Width, r.Height / 4 * span / r.Height }, new[] { f.vx, f.vy });
+			int food = Me(f).Food;
+			Click(f, 230467);
+			Key("keydown ctrl");
+			Click(f, 0);
+			Key("keyup ctrl");
+			Assert.True(Game.Pump(() => Me(f).Food == food - 250, 10), "ctrl did not queue five: " + (food - Me(f).Food));
+			Game.Close(f);
+		}
 	}
 }

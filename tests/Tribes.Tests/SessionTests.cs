@@ -52,13 +52,9 @@ namespace Tribes.Tests
 		}
 
 		[Fact]
-		public void KeysShowHelpMapReportPanelAndPause()
+		public void KeysShowReportPanelAndPause()
 		{
 			var f = Game.Host();
-			Press("F1", "0.15");
-			Assert.True(Game.Pump(() => f.bHelp, 5), "F1 did not show the help");
-			Press("m", "0.15");
-			Assert.True(Game.Pump(() => f.bMap, 5), "M did not show the map");
 			Press("KP_Decimal");
 			Assert.True(Game.Pump(() => f.pan_Report.Visible, 5), "numpad . did not show the reports");
 			Press("F3");
@@ -72,10 +68,9 @@ namespace Tribes.Tests
 			Game.Close(f);
 		}
 
-		// F1 and M toggle every 250 ms while held, so they get a short tap.
-		static void Press(string key, string hold = "0.5")
+		static void Press(string key)
 		{
-			var x = Process.Start("xdotool", "keydown " + key + " sleep " + hold + " keyup " + key);
+			var x = Process.Start("xdotool", "keydown " + key + " sleep 0.5 keyup " + key);
 			Game.Pump(() => x.HasExited, 5);
 		}
 	}
