@@ -603,8 +603,6 @@ namespace Tribes
 									{
 										for (int i=0; i<pl.P.Count; i++)
 										{
-											if (!found)
-											{
 												Peon b1 = (Peon)pl.P[i];
 												if (b1.Live>0 && b1.Typ==kind)
 												{
@@ -614,7 +612,6 @@ namespace Tribes
 														AT[i]=true;
 													}
 												}
-											}
 										}
 									}
 									found=true;
@@ -729,7 +726,7 @@ namespace Tribes
 														howbig=pn2; xx=x+dirx[erster.Dir]*(pn % howbig)*dist;yy=y;
 														break;
 													case 2: 
-														howbig=pn2; xx=x;yy=y+diry[erster.Dir]*(pn / howbig)*dist;
+														howbig=pn2; xx=x;yy=y+diry[erster.Dir]*(pn % howbig)*dist;
 														break;
 													case 3: 
 														// Dir is reduced modulo 8 here only; the other cases

@@ -33,6 +33,30 @@ namespace Tribes.Tests
 			Game.Call(f, "lstClicked", right);
 		}
 
+		/// <summary>Clicks the first lst_Game row whose text starts so.</summary>
+		static void Click(ClientGUI1 f, string text)
+		{
+			Game.Call(f, "ShowPeon");
+			var l = Game.Get<ListView>(f, "lst_Game");
+			bool found = false;
+			foreach (ListViewItem it in l.Items) found |= it.Selected = !found && it.Text.StartsWith(text);
+			Assert.True(found, "no row " + text);
+			Game.Call(f, "lstClicked", false);
+		}
+
+		/// <summary>Gives unit i another type and magic, as training it would.</summary>
+		static void Become(ClientGUI1 f, int i, int typ, int magic)
+		{
+			for (int k = 0; k < 2; k++)
+			{
+				var p = Peon(f, i);
+				p.Typ = typ; p.Magic = magic; p.bStealth = false;
+				Me(f).P[i] = p;
+				Game.Pump(() => false, 1);
+			}
+			Assert.Equal(typ, Peon(f, i).Typ);
+		}
+
 		[Fact]
 		public void SidePanelSelectsAndTrainsAtTheTownCentre()
 		{
@@ -147,19 +171,20 @@ namespace Tribes.Tests
 		/// Presses mouse button b (1 left, 3 right) with xdotool over tile (x,y) of the Display
 		/// window, inverting ComputeMousePos for the view centre vx,vy.
 		/// </summary>
-		static void Mouse(ClientGUI1 f, int x, int y, int b)
+		static void Mouse(ClientGUI1 f, int x, int y, int b, double wait = 1)
 		{
 			double u = x - f.vx + 0.5, v = y - f.vy + 0.5;
 			int sx = f.D.Left + 32 + (int)(f.D.Width / 2 + 16 * (u - v)), sy = f.D.Top + 16 + (int)(f.D.Height / 2 + 8 * (u + v));
 			foreach (var a in new[] { "mousemove " + sx + " " + sy, "mousedown " + b, "mouseup " + b })
 			{
 				System.Diagnostics.Process.Start("xdotool", a).WaitForExit();
-				Game.Pump(() => false, 1);
+				var sw = System.Diagnostics.Stopwatch.StartNew();
+				while (sw.Elapsed.TotalSeconds < wait) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
 			}
 		}
 
 		[Fact]
-		public void MouseSelectsAUnitOnItsTileAndARightClickMovesIt()
+		public void MouseSelectsAUnitOnItsTileAndRightClicksMoveItAlongWaypointsAndInFormation()
 		{
 			var f = Host();
 			var p = Peon(f, 1);
@@ -171,6 +196,31 @@ namespace Tribes.Tests
 			Mouse(f, s.X + 1, s.Y + 1, 3);
 			System.Func<ClientGUI1.Peon, int> d = q => System.Math.Abs(q.X - s.X - 1) + System.Math.Abs(q.Y - s.Y - 1);
 			Assert.True(d(p) > 3 && Game.Pump(() => d(Peon(f, 1)) <= 2, 20), "unit not moved");
+			// With Ctrl the second target waits as a waypoint until the first is reached.
+			f.GameSpeed = 10;
+			var a = Free(f, Peon(f, 1).X - 12, Peon(f, 1).Y + 4, 3);
+			var b = Free(f, a.X, a.Y - 12, 3);
+			Key("keydown ctrl");
+			Mouse(f, a.X + 1, a.Y + 1, 3, 0.05);
+			Mouse(f, b.X + 1, b.Y + 1, 3, 0.05);
+			Key("keyup ctrl");
+			bool atA = false;
+			System.Func<System.Drawing.Point, int> to = t => System.Math.Abs(Peon(f, 1).X - t.X - 1) + System.Math.Abs(Peon(f, 1).Y - t.Y - 1);
+			Assert.True(Game.Pump(() => (atA |= to(a) <= 2) && to(b) <= 2, 20), "waypoints not walked, first reached " + atA);
+			// A second click soon after on a unit selects the units of its type around it.
+			Mouse(f, Peon(f, 2).X, Peon(f, 2).Y, 1, 0.05);
+			Mouse(f, Peon(f, 2).X, Peon(f, 2).Y, 1, 0.05);
+			var AT = Game.Get<ArrayList>(f, "AT");
+			Assert.Equal(new[] { false, true, true, true, true }, new[] { (bool)AT[0], (bool)AT[1], (bool)AT[2], (bool)AT[3], (bool)AT[4] });
+			// A group in the Line formation is sent to one column, one tile row each.
+			Game.Call(f, "cmd_Group_Click", null, null);
+			Game.Call(f, "ShowGroup", 0);
+			Game.Get<ComboBox>(f, "cb_Formation").SelectedIndex = 2;
+			var c = Free(f, Peon(f, 1).X, Peon(f, 1).Y - 12, 3);
+			Mouse(f, c.X + 1, c.Y + 1, 3);
+			var rows = new System.Collections.Generic.HashSet<int>();
+			for (int i = 1; i <= 4; i++) rows.Add(Peon(f, i).DY);
+			Assert.Equal(4, rows.Count);
 			Game.Close(f);
 		}
 
