@@ -278,7 +278,7 @@ namespace Tribes.Tests
 		}
 
 		[Fact]
-		public void SideButtonsRecentreOrSelectAndCtrlTrainsFive()
+		public void SideButtonsRecentreOrSelectAndCtrlTrainsFiveAndShiftTen()
 		{
 			var f = Host();
 			Game.Call(f, "cmd_Idle_Click", null, null);
@@ -298,6 +298,72 @@ namespace Tribes.Tests
 			Click(f, 0);
 			Key("keyup ctrl");
 			Assert.True(Game.Pump(() => Me(f).Food == food - 250, 10), "ctrl did not queue five: " + (food - Me(f).Food));
+			Key("keydown shift");
+			Click(f, 0);
+			Key("keyup shift");
+			Assert.True(Game.Pump(() => Me(f).Food == food - 750, 10), "shift did not queue ten: " + (food - Me(f).Food));
+			Game.Close(f);
+		}
+
+		/// <summary>A free tile next to unit i.</summary>
+		static System.Drawing.Point Beside(ClientGUI1 f, int i)
+		{
+			var p = Peon(f, i);
+			for (int dx = -1; dx <= 1; dx++)
+				for (int dy = -1; dy <= 1; dy++)
+				{
+					var l = f.gameBoard[p.X + dx, p.Y + dy];
+					if ((dx != 0 || dy != 0) && l.Middle == 0 && l.Ground != 0) return new System.Drawing.Point(p.X + dx, p.Y + dy);
+				}
+			throw new System.Exception("no free tile beside unit " + i);
+		}
+
+		[Fact]
+		public void TheUnitListSetsStanceUsesItemsAndCastsMagic()
+		{
+			var f = Host();
+			Click(f, 0);
+			Click(f, "Aggressive");
+			Assert.True(Game.Pump(() => Peon(f, 0).Stance == 3, 10), "stance not set");
+			int items = Peon(f, 0).L.Count;
+			Click(f, "Life Ring");
+			Assert.True(Game.Pump(() => Peon(f, 0).L.Count == items - 1 && !Peon(f, 0).bLifeRing, 10), "item not used");
+			Become(f, 4, 72, 30);
+			Mouse(f, Peon(f, 4).X, Peon(f, 4).Y, 1);
+			Click(f, "Stealth Toggle");
+			Assert.True(Game.Pump(() => Peon(f, 4).bStealth, 10), "no stealth");
+			Become(f, 4, 54, 100);
+			int n = Me(f).P.Count;
+			Click(f, "Call Elemental");
+			Assert.True(Game.Pump(() => Me(f).P.Count == n + 1, 10), "no elemental");
+			Become(f, 4, 14, 10);
+			Click(f, "Bear Trap");
+			var t = Beside(f, 4);
+			Mouse(f, t.X, t.Y, 1);
+			Assert.True(Game.Pump(() => (int)f.gameBoard[t.X, t.Y].Middle == 7, 10), "no bear trap");
+			Become(f, 4, 12, 100);
+			Mouse(f, Peon(f, 4).X, Peon(f, 4).Y, 1);
+			Click(f, "TileHagel");
+			// The hail falls on the 20 x 20 tiles around the click, clear of the other units.
+			Mouse(f, Peon(f, 4).X + 12, Peon(f, 4).Y + 12, 1);
+			Assert.True(Game.Pump(() => Game.Get<int>(f, "TileTiefCtr") > 0, 10), "no tile hail");
+			Mouse(f, Peon(f, 0).X, Peon(f, 0).Y, 1);
+			Click(f, "Call Apokalypse");
+			Assert.True(Game.Pump(() => Game.Get<bool>(f, "bApokalypse"), 10), "no apocalypse");
+			Game.Close(f);
+		}
+
+		[Fact]
+		public void UnitsBoardATransportAndAreUnloadedFromItsList()
+		{
+			var f = Host();
+			Become(f, 2, 88, 0);
+			Mouse(f, Peon(f, 3).X, Peon(f, 3).Y, 1);
+			Mouse(f, Peon(f, 2).X, Peon(f, 2).Y, 3);
+			Assert.True(Game.Pump(() => Peon(f, 3).Status == 18 && Peon(f, 2).OnBoard == 1, 10), "not on board");
+			Mouse(f, Peon(f, 2).X, Peon(f, 2).Y, 1);
+			Click(f, 20003);
+			Assert.True(Game.Pump(() => Peon(f, 3).Status == 1 && Peon(f, 2).OnBoard == 0, 10), "not unloaded");
 			Game.Close(f);
 		}
 	}
