@@ -278,7 +278,7 @@ namespace Tribes.Tests
 		}
 
 		[Fact]
-		public void SideButtonsRecentreOrSelectAndCtrlTrainsFiveAndShiftTen()
+		public void SideButtonsWheelAndScreenEdgeRecentreOrSelectAndCtrlTrainsFiveAndShiftTen()
 		{
 			var f = Host();
 			Game.Call(f, "cmd_Idle_Click", null, null);
@@ -302,6 +302,23 @@ namespace Tribes.Tests
 			Click(f, 0);
 			Key("keyup shift");
 			Assert.True(Game.Pump(() => Me(f).Food == food - 750, 10), "shift did not queue ten: " + (food - Me(f).Food));
+			// The pointer at the top edge of the game surface scrolls the view up.
+			int vy = f.vy;
+			var e = f.D.PointToScreen(new System.Drawing.Point(f.D.ClientSize.Width / 2, 20));
+			Key("mousemove " + e.X + " " + e.Y);
+			Assert.True(Game.Pump(() => f.vy < vy - 2, 5), "no scrolling");
+			// Scrolling stops once the pointer is back inside, over the board.
+			e = f.D.PointToScreen(new System.Drawing.Point(f.D.ClientSize.Width / 2, f.D.ClientSize.Height / 2));
+			Key("mousemove " + e.X + " " + e.Y);
+			Game.Call(f, "cmd_Home_Click", null, null);
+			Assert.True(Game.Pump(() => !Game.Get<bool>(f, "bScrollUp"), 5), "scrolling goes on");
+			// The mouse wheel over the side panel selects the next idle worker and centres on it.
+			e = r.PointToScreen(new System.Drawing.Point(r.Width / 2, r.Height / 2));
+			Key("mousemove " + e.X + " " + e.Y);
+			int sel = Game.Get<int>(f, "PeonSelected");
+			Key("click 4");
+			int next = Game.Get<int>(f, "PeonSelected");
+			Assert.True(next > 0 && next != sel && f.vx == Peon(f, next).X, "wheel selected " + next + " after " + sel);
 			Game.Close(f);
 		}
 
