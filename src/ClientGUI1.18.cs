@@ -359,6 +359,7 @@ namespace Tribes
 							}
 
 						}
+						bool bPress=!bLMouseDown;
 						bLMouseDown=true;
 						// Button clicks skip map handling; bLMouseDown is set first so the press
 						// isn't seen again as new.
@@ -453,11 +454,12 @@ namespace Tribes
 										// begin at column 0. After the second corner the range
 										// collapses to a single row or column along its longer
 										// side, except for type 57.
-										if (sx==0)
+										// A held button comes here every round; only the press itself sets a corner.
+										if (sx==0 && bPress)
 										{ // First placement
 											sx=x;
 											sy=y;
-										} else
+										} else if (bPress)
 										{ // second placement
 											if (sx<x) {x1=sx; x2=x+1;} else {x1=x; x2=sx+1;}
 											if (sy<y) {y1=sy; y2=y+1;} else {y1=y; y2=sy+1;}

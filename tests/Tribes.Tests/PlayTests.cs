@@ -225,7 +225,7 @@ namespace Tribes.Tests
 		}
 
 		[Fact]
-		public void WorkersBuildASawmillPlacedWithTheMouseAndGatherWoodForIt()
+		public void WorkersBuildASawmillPlacedWithTheMouseAndGatherWoodForItThenARowOfPalisades()
 		{
 			var f = Host();
 			var p = Peon(f, 1);
@@ -251,6 +251,23 @@ namespace Tribes.Tests
 			Assert.Equal(new[] { 1, t.X, t.Y }, new[] { Peon(f, 2).Typ, Peon(f, 2).ResX, Peon(f, 2).ResY });
 			Assert.True(Game.Pump(() => Peon(f, 2).Wood > 0, 20), "no wood chopped");
 			Assert.True(Game.Pump(() => Me(f).Wood > wood - 100, 20), "no wood delivered");
+			// Shift places a row of palisades between two clicks; Ctrl keeps the cursor for one more.
+			var w = Free(f, s.X, s.Y + 5, 5);
+			f.vx = w.X; f.vy = w.Y;
+			n = Me(f).T.Count;
+			Click(f, 18);
+			Key("keydown shift");
+			Mouse(f, w.X, w.Y, 1);
+			Mouse(f, w.X + 4, w.Y, 1);
+			Assert.True(Game.Pump(() => Me(f).T.Count == n + 5, 10), "no row: " + (Me(f).T.Count - n));
+			// A third click only marks the first corner of the next row, however long it is held.
+			Mouse(f, w.X + 4, w.Y + 4, 1);
+			Key("keyup shift");
+			Assert.False(Game.Pump(() => Me(f).T.Count > n + 5, 3), "a corner alone placed a site");
+			Key("keydown ctrl");
+			Mouse(f, w.X, w.Y + 2, 1);
+			Key("keyup ctrl");
+			Assert.True(Game.Pump(() => Me(f).T.Count == n + 6, 10) && Game.Get<bool>(f, "bBuildCursor"), "ctrl did not keep the cursor");
 			Game.Close(f);
 		}
 	
