@@ -70,8 +70,13 @@ namespace Tribes.Tests
 			return s;
 		}
 
+		/// <summary>
+		/// Closes as Exit does. The report list is unticked first: Mono measures every line of it
+		/// again on each insert, so the statistics written on closing would take minutes.
+		/// </summary>
 		public static void Close(ClientGUI1 f)
 		{
+			Get<CheckBox>(f, "chk_ListIt").Checked = false;
 			f.Close();
 			f.Dispose();
 		}
