@@ -16,6 +16,8 @@ namespace Tribes.Tests
 		// Ports apart from the default 10001 and from other test runs on this machine.
 		static int nextPort = 11000 + Process.GetCurrentProcess().Id % 20000;
 
+		static readonly System.Collections.Generic.List<ClientGUI1> open = new System.Collections.Generic.List<ClientGUI1>();
+
 		public static T Get<T>(object o, string name)
 		{
 			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
@@ -42,6 +44,7 @@ namespace Tribes.Tests
 		{
 			Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(Game).Assembly.Location));
 			var f = new ClientGUI1();
+			open.Add(f);
 			f.Show();
 			Get<CheckBox>(f, "chk_Fullscreen").Checked = false;
 			Get<TextBox>(f, "txt_IP").Text = "127.0.0.1";
@@ -76,9 +79,27 @@ namespace Tribes.Tests
 		/// </summary>
 		public static void Close(ClientGUI1 f)
 		{
+			open.Remove(f);
+			if (f.IsDisposed) return;
 			Get<CheckBox>(f, "chk_ListIt").Checked = false;
 			f.Close();
 			f.Dispose();
+		}
+
+		public static void CloseAll()
+		{
+			foreach (var f in open.ToArray()) Close(f);
+		}
+	}
+
+	/// <summary>
+	/// Closes what a failed test left open, so that its game does not run on beside the next tests.
+	/// </summary>
+	public abstract class GameTest : IDisposable
+	{
+		public void Dispose()
+		{
+			Game.CloseAll();
 		}
 	}
 }

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Tribes.Tests
 {
-	public class GameStartTests
+	public class GameStartTests : GameTest
 	{
 		[Fact]
 		public void HostWithAiOpponentsRunsWithTheSettingsAndTheAiBuilds()

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tribes.Tests
 {
-	public class JoinTests
+	public class JoinTests : GameTest
 	{
 		[Fact]
 		public void JoinerGetsHostSettingsAndItsOrderRunsOnBothSides()

@@ -8,7 +8,7 @@ namespace Tribes.Tests
 	/// Plays a hosted game as the player does: side panel clicks through the program's handlers,
 	/// orders through AddOrder, the server and CheckNet.
 	/// </summary>
-	public class PlayTests
+	public class PlayTests : GameTest
 	{
 		static ClientGUI1.PlayerTyp Me(ClientGUI1 f) { return (ClientGUI1.PlayerTyp)f.Player[0]; }
 		static ClientGUI1.Peon Peon(ClientGUI1 f, int i) { return (ClientGUI1.Peon)Me(f).P[i]; }
@@ -198,8 +198,8 @@ namespace Tribes.Tests
 			Assert.True(d(p) > 3 && Game.Pump(() => d(Peon(f, 1)) <= 2, 20), "unit not moved");
 			// With Ctrl the second target waits as a waypoint until the first is reached.
 			f.GameSpeed = 10;
-			var a = Free(f, Peon(f, 1).X - 12, Peon(f, 1).Y + 4, 3);
-			var b = Free(f, a.X, a.Y - 12, 3);
+			var a = Free(f, Peon(f, 1).X - 8, Peon(f, 1).Y + 3, 3);
+			var b = Free(f, a.X, a.Y - 6, 3);
 			Key("keydown ctrl");
 			Mouse(f, a.X + 1, a.Y + 1, 3, 0.05);
 			Mouse(f, b.X + 1, b.Y + 1, 3, 0.05);
@@ -394,7 +394,7 @@ namespace Tribes.Tests
 			Become(f, 2, 88, 0);
 			Mouse(f, Peon(f, 3).X, Peon(f, 3).Y, 1);
 			Mouse(f, Peon(f, 2).X, Peon(f, 2).Y, 3);
-			Assert.True(Game.Pump(() => Peon(f, 3).Status == 18 && Peon(f, 2).OnBoard == 1, 10), "not on board");
+			Assert.True(Game.Pump(() => Peon(f, 3).Status == 18 && Peon(f, 2).OnBoard == 1, 10), "not on board: selected " + Game.Get<int>(f, "PeonSelected") + ", status " + Peon(f, 3).Status + ", transport type " + Peon(f, 2).Typ);
 			Mouse(f, Peon(f, 2).X, Peon(f, 2).Y, 1);
 			Click(f, 20003);
 			Assert.True(Game.Pump(() => Peon(f, 3).Status == 1 && Peon(f, 2).OnBoard == 0, 10), "not unloaded");

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tribes.Tests
 {
-	public class SessionTests
+	public class SessionTests : GameTest
 	{
 		[Fact]
 		public void EmpireWithoutUnitsAndTownCentreFallsOnceAndLastOneWins()

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tribes.Tests
 {
-	public class StartTests
+	public class StartTests : GameTest
 	{
 		[Fact]
 		public void MainWindowLoadsWithDisplayAndCatalogues()
