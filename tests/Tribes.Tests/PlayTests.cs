@@ -254,9 +254,11 @@ namespace Tribes.Tests
 			Assert.True(Game.Pump(() => Peon(f, 2).Wood > 0, 20), "no wood chopped");
 			Assert.True(Game.Pump(() => Me(f).Wood > wood - 100, 20), "no wood delivered");
 			// Shift places a row of palisades between two clicks; Ctrl keeps the cursor for one more.
-			// Short clicks at normal speed: a held button reports every round, and the report
-			// list grows slower to insert into with each line under Mono.
+			// A held button with Shift reports every round, and under Mono each insert into the
+			// report list measures all its lines again, which can keep the UI pump busy for good:
+			// short clicks at normal speed, with the list unticked as a player may.
 			f.GameSpeed = 10;
+			Game.Get<CheckBox>(f, "chk_ListIt").Checked = false;
 			var w = Free(f, s.X, s.Y + 5, 5);
 			f.vx = w.X; f.vy = w.Y;
 			n = Me(f).T.Count;
