@@ -201,15 +201,15 @@ namespace Tribes.Tests
 			var a = Free(f, Peon(f, 1).X - 8, Peon(f, 1).Y + 3, 3);
 			var b = Free(f, a.X, a.Y - 6, 3);
 			Key("keydown ctrl");
-			Mouse(f, a.X + 1, a.Y + 1, 3, 0.05);
-			Mouse(f, b.X + 1, b.Y + 1, 3, 0.05);
+			Mouse(f, a.X + 1, a.Y + 1, 3, 0.2);
+			Mouse(f, b.X + 1, b.Y + 1, 3, 0.2);
 			Key("keyup ctrl");
 			bool atA = false;
 			System.Func<System.Drawing.Point, int> to = t => System.Math.Abs(Peon(f, 1).X - t.X - 1) + System.Math.Abs(Peon(f, 1).Y - t.Y - 1);
 			Assert.True(Game.Pump(() => (atA |= to(a) <= 2) && to(b) <= 2, 20), "waypoints not walked, first reached " + atA);
 			// A second click soon after on a unit selects the units of its type around it.
-			Mouse(f, Peon(f, 2).X, Peon(f, 2).Y, 1, 0.05);
-			Mouse(f, Peon(f, 2).X, Peon(f, 2).Y, 1, 0.05);
+			Mouse(f, Peon(f, 2).X, Peon(f, 2).Y, 1, 0.1);
+			Mouse(f, Peon(f, 2).X, Peon(f, 2).Y, 1, 0.1);
 			var AT = Game.Get<ArrayList>(f, "AT");
 			Assert.Equal(new[] { false, true, true, true, true }, new[] { (bool)AT[0], (bool)AT[1], (bool)AT[2], (bool)AT[3], (bool)AT[4] });
 			// A group in the Line formation is sent to one column, a row of tiles each.
