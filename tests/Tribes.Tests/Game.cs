@@ -28,7 +28,7 @@ namespace Tribes.Tests
 			o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
 		}
 
-		public static bool Pump(Func<bool> done, int seconds)
+		public static bool Pump(Func<bool> done, double seconds)
 		{
 			var sw = Stopwatch.StartNew();
 			while (!done() && sw.Elapsed.TotalSeconds < seconds)

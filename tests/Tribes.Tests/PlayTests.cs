@@ -178,8 +178,7 @@ namespace Tribes.Tests
 			foreach (var a in new[] { "mousemove " + sx + " " + sy, "mousedown " + b, "mouseup " + b })
 			{
 				System.Diagnostics.Process.Start("xdotool", a).WaitForExit();
-				var sw = System.Diagnostics.Stopwatch.StartNew();
-				while (sw.Elapsed.TotalSeconds < wait) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+				Game.Pump(() => false, wait);
 			}
 		}
 
