@@ -3054,7 +3054,7 @@ namespace Tribes
 						int lx = (int)tc4.OrderList[lw];
 						if (lx >= 0 && lx < this.PT.Count)
 						{
-							if (this.lst_OrderList.Items.Count > lw)
+							if (this.lst_OrderList.Items.Count > lw + 1)
 							{
 								this.lst_OrderList.Items[lw + 1].ImageIndex = lx;
 							}
@@ -3067,7 +3067,7 @@ namespace Tribes
 						{
 							if (lx < 0 && lx > -1000)
 							{
-								if (this.lst_OrderList.Items.Count > lw)
+								if (this.lst_OrderList.Items.Count > lw + 1)
 								{
 									this.lst_OrderList.Items[lw + 1].ImageIndex = -lx - 1 + this.PT.Count + this.TCT.Count;
 								}

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -80,6 +81,14 @@ namespace Tribes.Tests
 			Assert.True(Game.Pump(() => Me(f).P.Count == n + 1, 30), "no villager trained");
 			Assert.Empty(Tc(f, 0).OrderList);
 			Assert.Equal(-1000, Tc(f, 0).NextPeonTyp);
+			// With Ctrl five are queued: the one in training and four waiting show in the queue.
+			Key("keydown ctrl");
+			Click(f, 0);
+			Key("keyup ctrl");
+			var queue = Game.Get<ListView>(f, "lst_OrderList");
+			Assert.True(Game.Pump(() => { Game.Call(f, "ShowPeon"); return queue.Items.Count >= 4; }, 10), "queue shows " + queue.Items.Count);
+			Assert.Contains(Game.Get<ListView>(f, "lst_Game").Items.Cast<ListViewItem>(), it => it.Text == "Child");
+			Assert.DoesNotContain(Game.Get<ListBox>(f, "lst_Report").Items.Cast<string>(), l => l.Contains(" Exception:"));
 			Game.Close(f);
 		}
 
