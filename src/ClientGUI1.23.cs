@@ -773,11 +773,11 @@ namespace Tribes
                                 }
                             }
                         }
-                    // In windowed mode, a 50-pixel strip on the window's left edge, more than 120
-                    // pixels below its top, sets left scrolling. It uses cursor 30, not 300, so
-                    // the left cursor is assigned again here. bScrollLeft is not cleared in this
-                    // method.
-                    if (!bFull && Cursor.Position.X >= this.Left && Cursor.Position.X < this.Left + 50 && Cursor.Position.Y > this.Top + 120)
+                    // In windowed mode, a 50-pixel strip on the game surface's left edge, more than
+                    // 120 pixels below the window's top, sets left scrolling. It uses cursor 30,
+                    // not 300, so the left cursor is assigned again here. bScrollLeft is not
+                    // cleared in this method.
+                    if (!bFull && Cursor.Position.X >= D.Left && Cursor.Position.X < D.Left + 50 && Cursor.Position.Y > this.Top + 120)
                         {
                         bScrollLeft = true;
                         if (CursorNr != 30)

@@ -235,6 +235,25 @@ namespace Tribes.Tests
 		}
 
 		[Fact]
+		public void AUnitPickedInTheSidePanelListWalksToARightClickedTileAndTheMapSelectsAgain()
+		{
+			var f = Host();
+			Game.Call(f, "ShowPeon");
+			var l = Game.Get<ListView>(f, "lst_Game");
+			var r = l.Items.Cast<ListViewItem>().First(it => it.Tag is int t && t == 2).Bounds;
+			var e = l.PointToScreen(new System.Drawing.Point(r.X + 4, r.Y + r.Height / 2));
+			Key("mousemove " + e.X + " " + e.Y);
+			Key("click 1");
+			Assert.Equal(new[] { 2, Peon(f, 2).X, Peon(f, 2).Y }, new[] { Game.Get<int>(f, "PeonSelected"), f.vx, f.vy });
+			var s = Free(f, Peon(f, 2).X + 6, Peon(f, 2).Y - 2, 3);
+			Mouse(f, s.X + 1, s.Y + 1, 3);
+			Assert.True(Game.Pump(() => System.Math.Abs(Peon(f, 2).X - s.X - 1) + System.Math.Abs(Peon(f, 2).Y - s.Y - 1) <= 2, 20), "picked unit not moved");
+			Mouse(f, Peon(f, 3).X, Peon(f, 3).Y, 1);
+			Assert.Equal(3, Game.Get<int>(f, "PeonSelected"));
+			Game.Close(f);
+		}
+
+		[Fact]
 		public void WorkersBuildASawmillPlacedWithTheMouseAndGatherWoodForItThenARowOfPalisades()
 		{
 			var f = Host();
