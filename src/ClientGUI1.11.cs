@@ -937,11 +937,12 @@ namespace Tribes
 						}
 
 
-						// Besides drawing the tile, this adds an entry to lst_Game on every call.
-						// Its image index comes after the PT, UT and TCT images.
+						// Besides drawing the tile, this adds an entry to lst_Game when the buttons
+						// are rebuilt. Its image index comes after the PT, UT and TCT images.
 						if (p.iDamageResearched == 3) {
 							LootTyp lt = (LootTyp)LT [5];
-							lst_Game.Items.Add (lt.Name, PT.Count + UT.Count + TCT.Count + 12);
+							if (RemoveTC)
+								lst_Game.Items.Add (lt.Name, PT.Count + UT.Count + TCT.Count + 12);
 							b = AddTile48 (b, X, Y, GetUpdateTile48 (UT.Count + 12));
 							if (RemoveTC)
 								AddButton (X + xoc, Y + yoc, 48, 48, 1010);
@@ -950,7 +951,8 @@ namespace Tribes
 
 						if (p.iArmorResearched == 3) {
 							LootTyp lt = (LootTyp)LT [6];
-							lst_Game.Items.Add (lt.Name, PT.Count + UT.Count + TCT.Count + 13);
+							if (RemoveTC)
+								lst_Game.Items.Add (lt.Name, PT.Count + UT.Count + TCT.Count + 13);
 							b = AddTile48 (b, X, Y, GetUpdateTile48 (UT.Count + 13));
 							if (RemoveTC)
 								AddButton (X + xoc, Y + yoc, 48, 48, 1011);
