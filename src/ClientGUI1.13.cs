@@ -200,7 +200,7 @@ namespace Tribes
 					}
 				}
 			}
-			for (int n=2; n > 0; n--)
+			for (int n=2; n >= 0; n--)
 			{
 				int HellgrauSize=0;
 				switch(n)
@@ -284,9 +284,9 @@ namespace Tribes
 								for (int py = c+1; py < d-1; py++)
 								{
 									int Seite = RandNext(3);
-									// Bulge width stays below sy, so it never leaves the checked
+									// Bulge width stays below sx, so it never leaves the checked
 									// footprint.
-									if (Seite == 1 && AktOBreite + 1 >= sy) Seite = 0;
+									if (Seite == 1 && AktOBreite + 1 >= sx) Seite = 0;
 									if (Seite == 2 && AktOBreite - 1 <   0) Seite = 0;
 									// On the second-to-last row the bulge is forced to shrink, so
 									// the edge closes toward the corner.
@@ -312,7 +312,7 @@ namespace Tribes
 									}
 
 									Seite = RandNext(3);
-									if (Seite == 1 && AktUBreite + 1 >= sy) Seite = 0;
+									if (Seite == 1 && AktUBreite + 1 >= sx) Seite = 0;
 									if (Seite == 2 && AktUBreite - 1 <   0) Seite = 0;
 									if (py == d-2 && AktUBreite > 0) Seite = 2;
 
@@ -336,11 +336,11 @@ namespace Tribes
 								//Von oben nach unten
 								int AktOHoehe = 0;
 								int AktUHoehe = 0;
-								// Same scheme for the top and bottom edges, limited by sx.
+								// Same scheme for the top and bottom edges, limited by sy.
 								for (int px = a+1; px < b-1; px++)
 								{
 									int Seite = RandNext(3);
-									if (Seite == 1 && AktOHoehe + 1 >= sx) Seite = 0;
+									if (Seite == 1 && AktOHoehe + 1 >= sy) Seite = 0;
 									if (Seite == 2 && AktOHoehe - 1 <   0) Seite = 0;
 									if (px == b-2 && AktOHoehe > 0) Seite = 2;
 
@@ -362,7 +362,7 @@ namespace Tribes
 									}
 
 									Seite = RandNext(3);
-									if (Seite == 1 && AktUHoehe + 1 >= sx) Seite = 0;
+									if (Seite == 1 && AktUHoehe + 1 >= sy) Seite = 0;
 									if (Seite == 2 && AktUHoehe - 1 <   0) Seite = 0;
 									if (px == b-2 && AktUHoehe > 0) Seite = 2;
 
