@@ -3505,7 +3505,7 @@ namespace Tribes
                       // not step out past the margin or back past the core, and it is forced back
                       // on the second-to-last row so that it closes. The east, north and south
                       // edges follow the same rules.
-                      if (shape == 1 && westOffset + 1 >= marginY)
+                      if (shape == 1 && westOffset + 1 >= marginX)
                         shape = 0;
                       if (shape == 2 && westOffset - 1 < 0)
                         shape = 0;
@@ -3534,7 +3534,7 @@ namespace Tribes
                           break;
                       }
                       shape = RandNext(3);
-                      if (shape == 1 && eastOffset + 1 >= marginY)
+                      if (shape == 1 && eastOffset + 1 >= marginX)
                         shape = 0;
                       if (shape == 2 && eastOffset - 1 < 0)
                         shape = 0;
@@ -3568,7 +3568,7 @@ namespace Tribes
                     for (int col = x1 + 1; col < x2 - 1; ++col)
                     {
                       int shape = RandNext(3);
-                      if (shape == 1 && northOffset + 1 >= marginX)
+                      if (shape == 1 && northOffset + 1 >= marginY)
                         shape = 0;
                       if (shape == 2 && northOffset - 1 < 0)
                         shape = 0;
@@ -3597,7 +3597,7 @@ namespace Tribes
                           break;
                       }
                       shape = RandNext(3);
-                      if (shape == 1 && southOffset + 1 >= marginX)
+                      if (shape == 1 && southOffset + 1 >= marginY)
                         shape = 0;
                       if (shape == 2 && southOffset - 1 < 0)
                         shape = 0;
