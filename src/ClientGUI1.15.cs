@@ -47,7 +47,11 @@ namespace Tribes
 						{
 							case ClientGUI1.PEON_PEON:
 								if ((p.DX == p.X) && (p.DY == p.Y) && p.WP.Count==0)
+								{
 									workers++;
+									if (p.X > MAX_Lab + 2 * Ocean)
+										dungeonWorkers++;
+								}
 							break;
 							case 1:
 								lumberjacks++;
@@ -439,10 +443,10 @@ namespace Tribes
 									// 59-61, indexed by the current level.
 									int Kind = 55 + P.iArcherResearched;
 									ClientGUI1.UpgradeTyp uT = (ClientGUI1.UpgradeTyp)UT[Kind];
-									if (P.Wood >= uT.CostWood && P.Food >= uT.CostGold)
+									if (P.Wood >= uT.CostWood && P.Gold >= uT.CostGold)
 									{
 										P.Wood -= uT.CostWood;
-										P.Gold -= uT.CostFood;
+										P.Gold -= uT.CostGold;
 										P.iArcherResearched++;
 										Report("ArcherUpgrade" + uT.Name);
 									}
@@ -1208,7 +1212,7 @@ namespace Tribes
 							P.T[x] = tempTC;
 						}
 					}
-					P = (ClientGUI1.PlayerTyp)Player[nr];
+					Player[nr] = P;
 				}
 			}
 
@@ -1243,7 +1247,7 @@ namespace Tribes
 							IronRate--;
 						if (DETAIL > 0) Report("KI" + nr + "Market:IronBuy");
 					}
-					P = (ClientGUI1.PlayerTyp)Player[nr];
+					Player[nr] = P;
 				}
 			}
 
@@ -1261,7 +1265,7 @@ namespace Tribes
 									Discover(nr);
 						break;
 					case 1:
-						if (P.AlarmRound + 5000 < Round)
+						if (P.AlarmRound + 5000 < Round && P.T.Count > 0)
 						{
 							ClientGUI1.TC tempTC = (ClientGUI1.TC)P.T[RandNext(P.T.Count)];
 							if (tempTC.Live > 0 && FreePeon(tempTC.X + 2, tempTC.Y + 2, false, false))
