@@ -201,9 +201,9 @@ namespace Tribes
 						  }
 						  else 
 						  { if(bWorker && bres!=false)
-							{ if(CursorNr!=27)
+							{ if(CursorNr!=101)
 							  { this.Cursor=CursorBasket;
-								CursorNr=27;
+								CursorNr=101;
 							  }
 							}
 							else if(v==true)
