@@ -420,6 +420,7 @@ namespace Tribes
 
         public void StartVideo()
         {
+            bFull = chk_Fullscreen.Checked;
             if (!bFull)
             {
                 D.Owner = this;

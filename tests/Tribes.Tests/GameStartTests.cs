@@ -38,6 +38,15 @@ namespace Tribes.Tests
 			Game.Close(f);
 		}
 
+		[Fact]
+		public void AFirstStartWithFullscreenTickedSetsUpTheFullscreenSurface()
+		{
+			var f = Game.Host(g => Game.Get<System.Windows.Forms.CheckBox>(g, "chk_Fullscreen").Checked = true);
+			Assert.True(f.bFull);
+			Assert.Equal(new[] { 640, 480 }, new[] { f.D.Width, f.D.Height });
+			Game.Close(f);
+		}
+
 		static ClientGUI1.Peon Peon(ClientGUI1 f, int i)
 		{
 			return (ClientGUI1.Peon)((ClientGUI1.PlayerTyp)f.Player[0]).P[i];
