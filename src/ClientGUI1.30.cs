@@ -50,6 +50,7 @@ namespace Tribes
 		public bool CheckHiScore()
 		{
 			bool rtl = false;
+			bool[] ranked = new bool[PlayerMax];
 			// Rows 0..4 are the local table; rows from index 5 upward can receive world scores
 			// that fall between a player's score and row 4.
 			RowMax = 5;
@@ -95,6 +96,18 @@ namespace Tribes
 									hse2 = hse3;
 									HiScore[j] = hse2;
 								}
+								for(int q = 0; q < pl; q++)
+								{
+									if(ranked[q])
+									{
+										PlayerTyp pq = (PlayerTyp)Player[q];
+										if(pq.HiScoreRank >= i && pq.HiScoreRank < 4)
+										{
+											pq.HiScoreRank++;
+											Player[q] = pq;
+										}
+									}
+								}
 								hse.Score = p.Score;
 								// -1 in all three initials marks the row as unnamed, waiting for
 								// entry.
@@ -109,6 +122,7 @@ namespace Tribes
 								p.HiScoreRank = i;
 								p.HiScorePos = 0;
 								p.HiScoreValue = 0;
+								ranked[pl] = true;
 
 								Player[pl] = p;
 							}
