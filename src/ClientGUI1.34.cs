@@ -821,7 +821,7 @@ namespace Tribes
 															// An enemy building is attacked only with a non-area
 															// shot type. EnemyPeon stores a building as
 															// −(index+1), so building 0 becomes −1.
-															if (target && !st.bPBAE)
+															if (target && nx>=0 && !st.bPBAE)
 															{
 																PlayerTyp pl=(PlayerTyp)Player[ny];
 																TC ec=(TC)pl.T[nx];
@@ -3553,9 +3553,9 @@ namespace Tribes
 																										p.AnimationCtr=0;
 																									}
 																								}
-																								if (tile>=50000 && tile<60000)
+																								if (tile+1>=50000 && tile+1<60000)
 																								{
-																									int ri=tile-50000;
+																									int ri=tile+1-50000;
 																									if (ri<RES.Count)
 																									{
 																										Resource rib=(Resource)RES[ri];
