@@ -547,6 +547,7 @@ namespace Tribes {
                 {
                     pp.ShotReload--;
                 }
+                Player[j] = pp;
 
                 switch (pp.Modus)
                 {
