@@ -496,11 +496,11 @@ namespace Tribes
 											oTa.Status = 1;
 											if (oTT.bAir)
 											{
-												gameBoard[oTa.X,oTa.Y].Foreground = (TileIndex)(100000+plnr*10000+target);
+												gameBoard[oTa.X,oTa.Y].Foreground = (TileIndex)(100000+rr*10000+target);
 											}
 											else
 											{
-												gameBoard[oTa.X,oTa.Y].Middle = (TileIndex)(100000+plnr*10000+target);
+												gameBoard[oTa.X,oTa.Y].Middle = (TileIndex)(100000+rr*10000+target);
 											}
 											oSo.OnBoard--;
 											oPr.P[source] = oSo;
