@@ -136,8 +136,8 @@ namespace Tribes
 											   int i4=CI1.Peons/4; // let 1/4 idle guards watch
 											   if(i4<4) i4=4;
 											   // A building only sends help against aggressive
-											   // marine monsters; land monsters still end the scan.
-											   if(MT1.bMarine) SendGuard(nr,nr3,i4);
+											   // land monsters; marine monsters still end the scan.
+											   if(!MT1.bMarine) SendGuard(nr,nr3,i4);
 											   BIdle=true;bFound=true;
 			                                  if(DETAIL>3) Report("Guardki"+nr+"SendGuardtc !"+MT1.Name);
 										   }
