@@ -213,8 +213,10 @@ namespace Tribes.Tests
 			Mouse(f, b.X + 1, b.Y + 1, 3, 0.2);
 			Key("keyup ctrl");
 			bool atA = false;
-			System.Func<System.Drawing.Point, int> to = t => System.Math.Abs(Peon(f, 1).X - t.X - 1) + System.Math.Abs(Peon(f, 1).Y - t.Y - 1);
-			Assert.True(Game.Pump(() => (atA |= to(a) <= 2) && to(b) <= 2, 20), "waypoints not walked, first reached " + atA);
+			// A single unit is sent 2 tiles off the clicked tile along its facing (the formation
+			// offset), so "reached" allows 3 tiles on either axis.
+			System.Func<System.Drawing.Point, int> to = t => System.Math.Max(System.Math.Abs(Peon(f, 1).X - t.X - 1), System.Math.Abs(Peon(f, 1).Y - t.Y - 1));
+			Assert.True(Game.Pump(() => (atA |= to(a) <= 3) && to(b) <= 3, 20), "waypoints not walked, first reached " + atA);
 			// A second click soon after on a unit selects the units of its type around it.
 			Mouse(f, Peon(f, 2).X, Peon(f, 2).Y, 1, 0.1);
 			Mouse(f, Peon(f, 2).X, Peon(f, 2).Y, 1, 0.1);
