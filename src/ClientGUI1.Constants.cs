@@ -5,18 +5,18 @@ namespace Tribes
 		// Indexes into PT (InitPeonTyp)
 		public enum PeonEnum
 		{
-			Smitty = 4,			// Hunter: workers turn into it when attacking (34.cs:576)
-			ImpBoard = 37,		// Mounted Knight, 38 -> 37 on move (34.cs:4277)
+			Smitty = 4,			// Hunter: workers turn into it when attacking (ClientGUI1.WorkUnits.cs:576)
+			ImpBoard = 37,		// Mounted Knight, 38 -> 37 on move (ClientGUI1.WorkUnits.cs:4277)
 			Imp = 38,			// Full Plated Knight
 			SuicideBody = 43,	// Shapeshifter: takes the enemy's type
-			ImpBeginner0 = 56,	// Water Element, first of the four elements (21.cs:3572)
-			UFOBoard = 82,		// Gawain, 92 -> 82 on move (34.cs:4281)
-			ImpWithBow = 91,	// Soldier, Grenadier without grenades (27.cs:280)
+			ImpBeginner0 = 56,	// Water Element, first of the four elements (ClientGUI1.SidePanel.cs:3572)
+			UFOBoard = 82,		// Gawain, 92 -> 82 on move (ClientGUI1.WorkUnits.cs:4281)
+			ImpWithBow = 91,	// Soldier, Grenadier without grenades (ClientGUI1.Shots.cs:280)
 			UFO = 92,			// Full Plated Gawain
-			MagicPerson = 93,	// Vampire Bat, price + 10 per owned (21.cs:2698)
+			MagicPerson = 93,	// Vampire Bat, price + 10 per owned (ClientGUI1.SidePanel.cs:2698)
 			ImpWithGrenade = 99	// Grenadier
 		}
-		// Indexes into LT (InitLootTyp); same cases as the pick-up switch at 34.cs:1720
+		// Indexes into LT (InitLootTyp); same cases as the pick-up switch at ClientGUI1.WorkUnits.cs:1720
 		public enum LootEnum
 		{
 			ImpSword = 5,
@@ -41,16 +41,16 @@ namespace Tribes
 		// Indexes into TCT (InitTCTyp)
 		public enum TCTyps
 		{
-			BuildFort = 4,			// Hut; order 1000 uses TCT[4] and TCT[12] (25.cs:261)
+			BuildFort = 4,			// Hut; order 1000 uses TCT[4] and TCT[12] (ClientGUI1.PanelEvents.cs:261)
 			BuildWall = 10,			// Big House
 			BuildWatchTower = 12,	// Small House
 			BuildTower = 13,		// Medium House
-			BuildKathedrale = 33,	// Toilet, frame + 15 (17.cs:283)
-			BuildFarm2 = 34,		// BookStore, frame + 2 (17.cs:284)
-			BuildAlche = 36,		// Decorated Wall; order 1015 (25.cs:306)
+			BuildKathedrale = 33,	// Toilet, frame + 15 (ClientGUI1.WorkKI.cs:283)
+			BuildFarm2 = 34,		// BookStore, frame + 2 (ClientGUI1.WorkKI.cs:284)
+			BuildAlche = 36,		// Decorated Wall; order 1015 (ClientGUI1.PanelEvents.cs:306)
 			BuildUniversity = 42,	// Decorated Wall Gate
 			BuildPipe = 58,			// Mine, kept hidden (Picture.cs:2189)
-			BuildWatchTower2 = 71	// Dom; order 1027 (25.cs:344)
+			BuildWatchTower2 = 71	// Dom; order 1027 (ClientGUI1.PanelEvents.cs:344)
 		}
 		public enum PlayerTypes
 		{
@@ -64,13 +64,13 @@ namespace Tribes
 		}
 		public enum MonsterTypes
 		{
-			MINO = 7	// spawned by DungeonMinos (30.cs:419)
+			MINO = 7	// spawned by DungeonMinos (ClientGUI1.WorldEvents.cs:419)
 		}
 		public enum PeonAction
 		{
 			NewPeon = 1,
-			Flies = 23,		// as for 94 -> 93 (ClientGUI10.cs:77)
-			DieExit = 24	// set after the death animation (34.cs:5197)
+			Flies = 23,		// as for 94 -> 93 (ClientGUI1.CheckNet.cs:77)
+			DieExit = 24	// set after the death animation (ClientGUI1.WorkUnits.cs:5197)
 		}
 		public enum PlayerNumber
 		{
@@ -88,7 +88,7 @@ namespace Tribes
 		}
 		public static class PlayerStatus
 		{
-			public const int NORMAL = 3;	// "active, normal player" (4.cs:710)
+			public const int NORMAL = 3;	// "active, normal player" (ClientGUI1.Players.cs:710)
 		}
 		public static class MonsterStatus
 		{
@@ -99,17 +99,17 @@ namespace Tribes
 			public const TileIndex Middle = TileIndex.Empty;
 		}
 
-		public const int PEON_NONE = -1000;	// idle NextPeonTyp (8.cs:207)
+		public const int PEON_NONE = -1000;	// idle NextPeonTyp (ClientGUI1.Buildings.cs:207)
 		public const int PEON_PEON = 0;
 		public const int PEON_BUILDER = 6;
 		public const int PEON_ELITEARCHER = 10;
 		public const int PEON_SOILER = 20;
 		public const int PEON_HARVESTER = 21;
 		public const int TC_TOWNCENTER = 0;
-		public const int BUILD_REPAIR = 15;	// status GoToRepair (34.cs:4911)
-		public const int KI_WALKTO = 1;		// as SendTo(nr,zx2+2,zy2,1) (17.cs:293)
-		public const int GROUND_WAVE = 10;	// soil resource (16.cs:715)
-		public const int GROUND_MANA = 12;	// harvest resource (16.cs:729)
+		public const int BUILD_REPAIR = 15;	// status GoToRepair (ClientGUI1.WorkUnits.cs:4911)
+		public const int KI_WALKTO = 1;		// as SendTo(nr,zx2+2,zy2,1) (ClientGUI1.WorkKI.cs:293)
+		public const int GROUND_WAVE = 10;	// soil resource (ClientGUI1.FindKI.cs:715)
+		public const int GROUND_MANA = 12;	// harvest resource (ClientGUI1.FindKI.cs:729)
 		public const int TH2 = 16;			// half of a 32 pixel tile
 	}
 }

@@ -608,9 +608,9 @@ namespace Tribes
 			None = -1,
 			Empty,
 			Full,
-			Grass = 0, // ClientGUI1.25.cs:997, level-2 floor has an empty Middle
-			Deco9 = 30, // ClientGUI1.8.cs:149
-			Gate = 571, // wall tile that also stops shots, ClientGUI1.27.cs:80
+			Grass = 0, // ClientGUI1.PanelEvents.cs:997, level-2 floor has an empty Middle
+			Deco9 = 30, // ClientGUI1.Buildings.cs:149
+			Gate = 571, // wall tile that also stops shots, ClientGUI1.Shots.cs:80
 			Stand1 = 1101,
 			Stand2 = 1102,
 			Stand3 = 1103,
@@ -621,38 +621,38 @@ namespace Tribes
 			SpinningStarsSmall = 1171,
 			TroubleStarSmall = 1181,
 			Hugel1 = 1191,
-			HuntArea = 1471, // fish tile, ClientGUI1.9.cs:991
+			HuntArea = 1471, // fish tile, ClientGUI1.WorkBuildings.cs:991
 			Pfahlbu1 = 2316, // Pfahlbu8 - 14
-			Pfahlbu8 = 2330, // SawMill Animation, ClientGUI1.7.cs
-			Pfahl1 = 2536, // WindMill Animation, ClientGUI1.7.cs
+			Pfahlbu8 = 2330, // SawMill Animation, ClientGUI1.BuildingTypes.cs
+			Pfahl1 = 2536, // WindMill Animation, ClientGUI1.BuildingTypes.cs
 			CliffDown1 = 2731, // first bank tile
-			Lava1 = 2745, // water is 2746..2775, ClientGUI1.14.cs:3001
+			Lava1 = 2745, // water is 2746..2775, ClientGUI1.RandomDungeon.cs:3001
 			Bricks3 = 2775,
-			potatofarm = 2821, // ClientGUI1.14.cs:3239
-			deadAnimal = 2841, // ClientGUI1.14.cs:3007
-			corn = 2851, // ClientGUI1.9.cs:990
-			Fishery1 = 2879, // tree range, ClientGUI1.16.cs:223
+			potatofarm = 2821, // ClientGUI1.RandomDungeon.cs:3239
+			deadAnimal = 2841, // ClientGUI1.RandomDungeon.cs:3007
+			corn = 2851, // ClientGUI1.WorkBuildings.cs:990
+			Fishery1 = 2879, // tree range, ClientGUI1.FindKI.cs:223
 			Deco7 = 2895,
-			ToBeerLayer = 2986, // ClientGUI1.16.cs:222
+			ToBeerLayer = 2986, // ClientGUI1.FindKI.cs:222
 			OrangeCrystalFlower = 3002,
 			Seed43 = 3003,
 			Seed44 = 3004,
 			Seed45 = 3005,
-			Stonemid = 3006, // ClientGUI1.34.cs:3181
+			Stonemid = 3006, // ClientGUI1.WorkUnits.cs:3181
 			Goldmid = 3007,
 			IronMid = 3008,
-			Grain3 = 3024, // ClientGUI1.16.cs:224
+			Grain3 = 3024, // ClientGUI1.FindKI.cs:224
 			Grain9 = 3030,
-			Efeu2 = 3031, // sacred grove, ClientGUI1.8.cs:540
-			Street = 3137, // walkable band 3076..3151, ClientGUI1.30.cs:286
-			Wood7 = 18091, // ClientGUI1.16.cs:225
-			mg4_2_050_06 = 19647, // ClientGUI1.14.cs:331, ClientGUI1Picture.cs:343
+			Efeu2 = 3031, // sacred grove, ClientGUI1.Buildings.cs:540
+			Street = 3137, // walkable band 3076..3151, ClientGUI1.WorldEvents.cs:286
+			Wood7 = 18091, // ClientGUI1.FindKI.cs:225
+			mg4_2_050_06 = 19647, // ClientGUI1.RandomDungeon.cs:331, ClientGUI1.Picture.cs:343
 			mg4_2_050_07 = 19677,
 			mg4_2_050_08 = 19707,
 			mg4_2_050_09 = 19737,
 			mg4_2_050_10 = 19767,
-			MonsterMiddle = 50000, // RES index base, ClientGUI1.14.cs:2199
-			PlayerMiddle = 60000 // monsters at 60000 + id, ClientGUI1.13.cs:169
+			MonsterMiddle = 50000, // RES index base, ClientGUI1.RandomDungeon.cs:2199
+			PlayerMiddle = 60000 // monsters at 60000 + id, ClientGUI1.Isle.cs:169
 		}
 		/// <summary>
 		/// The TileIndex field here is a plain int, not the enum of the same name, so it can hold
