@@ -1287,7 +1287,7 @@ namespace Tribes
 				}
 			}//if Round....discovery
 
-			Player[nr] = (ClientGUI1.PlayerTyp)P;
+			Player[nr] = P;
 
 			// Each tribe has its own offset of 32 rounds, so sea discovery, yard work and dungeon
 			// discovery fall on different rounds for each tribe.

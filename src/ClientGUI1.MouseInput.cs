@@ -262,7 +262,7 @@ namespace Tribes
 													{
 														bBuildCursor=false;
 														PeonSelected=-1;
-														for (int n=0;n<AT.Count;n++) AT[n]=(bool)false;
+														for (int n=0;n<AT.Count;n++) AT[n]=false;
 													} else if (h1.Typ==100000)
 													{//	Toggle
 														Groupie();
@@ -325,7 +325,7 @@ namespace Tribes
 
 												else if (h1.Typ>100000) // Group
 												{												
-													for (int n=0;n<AT.Count;n++) AT[n]=(bool)false;
+													for (int n=0;n<AT.Count;n++) AT[n]=false;
 													// Group buttons carry 100001 + group index, so the
 													// first group is 100001. The first living member
 													// becomes the lead peon and the view centres on it.
@@ -554,7 +554,7 @@ namespace Tribes
 									PeonSelected=-1;
 									TCSelected=bestx;
 									SelectedRound=Round;
-									for (int i=0; i<AT.Count; i++) AT[i]=(bool)false;
+									for (int i=0; i<AT.Count; i++) AT[i]=false;
 								}
 								else
 								{
@@ -593,7 +593,7 @@ namespace Tribes
 									int kind=p1.Typ;
 									if ((Control.ModifierKeys & Keys.Control) != Keys.Control)
 									{
-										for (int i=0; i<AT.Count; i++) AT[i]=(bool)false;
+										for (int i=0; i<AT.Count; i++) AT[i]=false;
 									}
 									AT[bestx]=true;
 									PeonSelected=bestx;
@@ -621,7 +621,7 @@ namespace Tribes
 								else
 								{
 									PeonSelected=-1;
-									for (int i=0; i<AT.Count; i++) AT[i]=(bool)false;
+									for (int i=0; i<AT.Count; i++) AT[i]=false;
 								}
 							}
 						}
@@ -636,7 +636,7 @@ namespace Tribes
 							{
 								if ((Control.ModifierKeys & Keys.Control) != Keys.Control)
 								{
-									for (int i=0; i<AT.Count; i++) AT[i]=(bool)false;
+									for (int i=0; i<AT.Count; i++) AT[i]=false;
 									PeonSelected=-1;
 								}
 								PlayerTyp pl2=(PlayerTyp)Player[plnr];
