@@ -790,33 +790,33 @@ namespace Tribes
 										}
 										if (!flag5)
 										{
-											ClientGUI1.UpgradeTyp upgradeTyp2 = (ClientGUI1.UpgradeTyp)this.UT[num14];
-											listViewItem9 = this.lst_Game.Items.Add(upgradeTyp2.Name, this.PT.Count + this.TCT.Count + num14);
+											ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[num14];
+											listViewItem9 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + num14);
 											listViewItem9.Tag = -num14 - 1;
-											if (upgradeTyp2.CostFood > 0)
+											if (upgrade.CostFood > 0)
 											{
-												listViewItem9.SubItems.Add("" + upgradeTyp2.CostFood + " Food");
+												listViewItem9.SubItems.Add("" + upgrade.CostFood + " Food");
 											}
 											string text6 = "";
-											if (upgradeTyp2.CostGold > 0)
+											if (upgrade.CostGold > 0)
 											{
-												text6 = text6 + upgradeTyp2.CostGold + " Gold ";
+												text6 = text6 + upgrade.CostGold + " Gold ";
 											}
-											if (upgradeTyp2.CostIron > 0)
+											if (upgrade.CostIron > 0)
 											{
-												text6 = text6 + upgradeTyp2.CostIron + " Iron";
+												text6 = text6 + upgrade.CostIron + " Iron";
 											}
-											if (upgradeTyp2.CostGold > 0 || upgradeTyp2.CostIron > 0)
+											if (upgrade.CostGold > 0 || upgrade.CostIron > 0)
 											{
 												listViewItem9.SubItems.Add(text6);
 											}
-											if (upgradeTyp2.CostMagic > 0)
+											if (upgrade.CostMagic > 0)
 											{
-												listViewItem9.SubItems.Add("" + upgradeTyp2.CostMagic + " Mana");
+												listViewItem9.SubItems.Add("" + upgrade.CostMagic + " Mana");
 											}
-											if (upgradeTyp2.CostWood > 0)
+											if (upgrade.CostWood > 0)
 											{
-												listViewItem9.SubItems.Add("" + upgradeTyp2.CostWood + " Wood");
+												listViewItem9.SubItems.Add("" + upgrade.CostWood + " Wood");
 											}
 										}
 									}
@@ -838,28 +838,28 @@ namespace Tribes
 										}
 										if (!flag6)
 										{
-											ClientGUI1.UpgradeTyp upgradeTyp3 = (ClientGUI1.UpgradeTyp)this.UT[num15];
-											listViewItem9 = this.lst_Game.Items.Add(upgradeTyp3.Name, this.PT.Count + this.TCT.Count + num15);
+											ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[num15];
+											listViewItem9 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + num15);
 											listViewItem9.Tag = -num15 - 1;
-											if (upgradeTyp3.CostFood > 0)
+											if (upgrade.CostFood > 0)
 											{
-												listViewItem9.SubItems.Add("" + upgradeTyp3.CostFood + " Food");
+												listViewItem9.SubItems.Add("" + upgrade.CostFood + " Food");
 											}
-											if (upgradeTyp3.CostGold > 0)
+											if (upgrade.CostGold > 0)
 											{
-												listViewItem9.SubItems.Add("" + upgradeTyp3.CostGold + " Gold");
+												listViewItem9.SubItems.Add("" + upgrade.CostGold + " Gold");
 											}
-											if (upgradeTyp3.CostIron > 0)
+											if (upgrade.CostIron > 0)
 											{
-												listViewItem9.SubItems.Add("" + upgradeTyp3.CostIron + " Iron");
+												listViewItem9.SubItems.Add("" + upgrade.CostIron + " Iron");
 											}
-											if (upgradeTyp3.CostMagic > 0)
+											if (upgrade.CostMagic > 0)
 											{
-												listViewItem9.SubItems.Add("" + upgradeTyp3.CostMagic + " Mana");
+												listViewItem9.SubItems.Add("" + upgrade.CostMagic + " Mana");
 											}
-											if (upgradeTyp3.CostWood > 0)
+											if (upgrade.CostWood > 0)
 											{
-												listViewItem9.SubItems.Add("" + upgradeTyp3.CostWood + " Wood");
+												listViewItem9.SubItems.Add("" + upgrade.CostWood + " Wood");
 											}
 										}
 									}
@@ -1013,28 +1013,28 @@ namespace Tribes
 									}
 									if (!flag8)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp4 = (ClientGUI1.UpgradeTyp)this.UT[cj];
-										ListViewItem listViewItem11 = this.lst_Game.Items.Add(upgradeTyp4.Name, this.PT.Count + this.TCT.Count + cj);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[cj];
+										ListViewItem listViewItem11 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + cj);
 										listViewItem11.Tag = -cj - 1;
-										if (upgradeTyp4.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem11.SubItems.Add("" + upgradeTyp4.CostFood + " Food");
+											listViewItem11.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp4.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem11.SubItems.Add("" + upgradeTyp4.CostGold + " Gold");
+											listViewItem11.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp4.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem11.SubItems.Add("" + upgradeTyp4.CostIron + " Iron");
+											listViewItem11.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp4.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem11.SubItems.Add("" + upgradeTyp4.CostMagic + " Mana");
+											listViewItem11.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp4.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem11.SubItems.Add("" + upgradeTyp4.CostWood + " Wood");
+											listViewItem11.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -1051,28 +1051,28 @@ namespace Tribes
 									}
 									if (!flag9)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp5 = (ClientGUI1.UpgradeTyp)this.UT[co];
-										ListViewItem listViewItem12 = this.lst_Game.Items.Add(upgradeTyp5.Name, this.PT.Count + this.TCT.Count + co);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[co];
+										ListViewItem listViewItem12 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + co);
 										listViewItem12.Tag = -co - 1;
-										if (upgradeTyp5.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem12.SubItems.Add("" + upgradeTyp5.CostFood + " Food");
+											listViewItem12.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp5.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem12.SubItems.Add("" + upgradeTyp5.CostGold + " Gold");
+											listViewItem12.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp5.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem12.SubItems.Add("" + upgradeTyp5.CostIron + " Iron");
+											listViewItem12.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp5.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem12.SubItems.Add("" + upgradeTyp5.CostMagic + " Mana");
+											listViewItem12.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp5.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem12.SubItems.Add("" + upgradeTyp5.CostWood + " Wood");
+											listViewItem12.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -1089,28 +1089,28 @@ namespace Tribes
 									}
 									if (!flag10)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp6 = (ClientGUI1.UpgradeTyp)this.UT[ct];
-										ListViewItem listViewItem13 = this.lst_Game.Items.Add(upgradeTyp6.Name, this.PT.Count + this.TCT.Count + ct);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[ct];
+										ListViewItem listViewItem13 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + ct);
 										listViewItem13.Tag = -ct - 1;
-										if (upgradeTyp6.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem13.SubItems.Add("" + upgradeTyp6.CostFood + " Food");
+											listViewItem13.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp6.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem13.SubItems.Add("" + upgradeTyp6.CostGold + " Gold");
+											listViewItem13.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp6.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem13.SubItems.Add("" + upgradeTyp6.CostIron + " Iron");
+											listViewItem13.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp6.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem13.SubItems.Add("" + upgradeTyp6.CostMagic + " Mana");
+											listViewItem13.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp6.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem13.SubItems.Add("" + upgradeTyp6.CostWood + " Wood");
+											listViewItem13.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -1127,28 +1127,28 @@ namespace Tribes
 									}
 									if (!flag11)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp7 = (ClientGUI1.UpgradeTyp)this.UT[cy];
-										ListViewItem listViewItem14 = this.lst_Game.Items.Add(upgradeTyp7.Name, this.PT.Count + this.TCT.Count + cy);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[cy];
+										ListViewItem listViewItem14 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + cy);
 										listViewItem14.Tag = -cy - 1;
-										if (upgradeTyp7.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem14.SubItems.Add("" + upgradeTyp7.CostFood + " Food");
+											listViewItem14.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp7.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem14.SubItems.Add("" + upgradeTyp7.CostGold + " Gold");
+											listViewItem14.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp7.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem14.SubItems.Add("" + upgradeTyp7.CostIron + " Iron");
+											listViewItem14.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp7.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem14.SubItems.Add("" + upgradeTyp7.CostMagic + " Mana");
+											listViewItem14.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp7.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem14.SubItems.Add("" + upgradeTyp7.CostWood + " Wood");
+											listViewItem14.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -1258,33 +1258,33 @@ namespace Tribes
 										}
 										if (!flag12)
 										{
-											ClientGUI1.UpgradeTyp upgradeTyp8 = (ClientGUI1.UpgradeTyp)this.UT[dl];
-											ListViewItem listViewItem17 = this.lst_Game.Items.Add(upgradeTyp8.Name, this.PT.Count + this.TCT.Count + dl);
+											ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[dl];
+											ListViewItem listViewItem17 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + dl);
 											listViewItem17.Tag = -dl - 1;
-											if (upgradeTyp8.CostFood > 0)
+											if (upgrade.CostFood > 0)
 											{
-												listViewItem17.SubItems.Add("" + upgradeTyp8.CostFood + " Food");
+												listViewItem17.SubItems.Add("" + upgrade.CostFood + " Food");
 											}
 											string text7 = "";
-											if (upgradeTyp8.CostGold > 0)
+											if (upgrade.CostGold > 0)
 											{
-												text7 = text7 + upgradeTyp8.CostGold + " Gold ";
+												text7 = text7 + upgrade.CostGold + " Gold ";
 											}
-											if (upgradeTyp8.CostIron > 0)
+											if (upgrade.CostIron > 0)
 											{
-												text7 = text7 + upgradeTyp8.CostIron + " Iron";
+												text7 = text7 + upgrade.CostIron + " Iron";
 											}
-											if (upgradeTyp8.CostGold > 0 || upgradeTyp8.CostIron > 0)
+											if (upgrade.CostGold > 0 || upgrade.CostIron > 0)
 											{
 												listViewItem17.SubItems.Add(text7);
 											}
-											if (upgradeTyp8.CostMagic > 0)
+											if (upgrade.CostMagic > 0)
 											{
-												listViewItem17.SubItems.Add("" + upgradeTyp8.CostMagic + " Mana");
+												listViewItem17.SubItems.Add("" + upgrade.CostMagic + " Mana");
 											}
-											if (upgradeTyp8.CostWood > 0)
+											if (upgrade.CostWood > 0)
 											{
-												listViewItem17.SubItems.Add("" + upgradeTyp8.CostWood + " Wood");
+												listViewItem17.SubItems.Add("" + upgrade.CostWood + " Wood");
 											}
 										}
 									}
@@ -1307,33 +1307,33 @@ namespace Tribes
 										}
 										if (!flag13)
 										{
-											ClientGUI1.UpgradeTyp upgradeTyp9 = (ClientGUI1.UpgradeTyp)this.UT[dr];
-											ListViewItem listViewItem18 = this.lst_Game.Items.Add(upgradeTyp9.Name, this.PT.Count + this.TCT.Count + dr);
+											ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[dr];
+											ListViewItem listViewItem18 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + dr);
 											listViewItem18.Tag = -dr - 1;
-											if (upgradeTyp9.CostFood > 0)
+											if (upgrade.CostFood > 0)
 											{
-												listViewItem18.SubItems.Add("" + upgradeTyp9.CostFood + " Food");
+												listViewItem18.SubItems.Add("" + upgrade.CostFood + " Food");
 											}
 											string text8 = "";
-											if (upgradeTyp9.CostGold > 0)
+											if (upgrade.CostGold > 0)
 											{
-												text8 = text8 + upgradeTyp9.CostGold + " Gold ";
+												text8 = text8 + upgrade.CostGold + " Gold ";
 											}
-											if (upgradeTyp9.CostIron > 0)
+											if (upgrade.CostIron > 0)
 											{
-												text8 = text8 + upgradeTyp9.CostIron + " Iron";
+												text8 = text8 + upgrade.CostIron + " Iron";
 											}
-											if (upgradeTyp9.CostGold > 0 || upgradeTyp9.CostIron > 0)
+											if (upgrade.CostGold > 0 || upgrade.CostIron > 0)
 											{
 												listViewItem18.SubItems.Add(text8);
 											}
-											if (upgradeTyp9.CostMagic > 0)
+											if (upgrade.CostMagic > 0)
 											{
-												listViewItem18.SubItems.Add("" + upgradeTyp9.CostMagic + " Mana");
+												listViewItem18.SubItems.Add("" + upgrade.CostMagic + " Mana");
 											}
-											if (upgradeTyp9.CostWood > 0)
+											if (upgrade.CostWood > 0)
 											{
-												listViewItem18.SubItems.Add("" + upgradeTyp9.CostWood + " Wood");
+												listViewItem18.SubItems.Add("" + upgrade.CostWood + " Wood");
 											}
 										}
 									}
@@ -1400,28 +1400,28 @@ namespace Tribes
 									}
 									if (!flag15)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp10 = (ClientGUI1.UpgradeTyp)this.UT[ec];
-										ListViewItem listViewItem19 = this.lst_Game.Items.Add(upgradeTyp10.Name, this.PT.Count + this.TCT.Count + ec);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[ec];
+										ListViewItem listViewItem19 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + ec);
 										listViewItem19.Tag = -ec - 1;
-										if (upgradeTyp10.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem19.SubItems.Add("" + upgradeTyp10.CostFood + " Food");
+											listViewItem19.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp10.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem19.SubItems.Add("" + upgradeTyp10.CostGold + " Gold");
+											listViewItem19.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp10.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem19.SubItems.Add("" + upgradeTyp10.CostIron + " Iron");
+											listViewItem19.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp10.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem19.SubItems.Add("" + upgradeTyp10.CostMagic + " Mana");
+											listViewItem19.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp10.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem19.SubItems.Add("" + upgradeTyp10.CostWood + " Wood");
+											listViewItem19.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -1440,28 +1440,28 @@ namespace Tribes
 									}
 									if (!flag16)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp11 = (ClientGUI1.UpgradeTyp)this.UT[eh];
-										ListViewItem listViewItem20 = this.lst_Game.Items.Add(upgradeTyp11.Name, this.PT.Count + this.TCT.Count + eh);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[eh];
+										ListViewItem listViewItem20 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + eh);
 										listViewItem20.Tag = -eh - 1;
-										if (upgradeTyp11.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem20.SubItems.Add("" + upgradeTyp11.CostFood + " Food");
+											listViewItem20.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp11.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem20.SubItems.Add("" + upgradeTyp11.CostGold + " Gold");
+											listViewItem20.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp11.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem20.SubItems.Add("" + upgradeTyp11.CostIron + " Iron");
+											listViewItem20.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp11.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem20.SubItems.Add("" + upgradeTyp11.CostMagic + " Mana");
+											listViewItem20.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp11.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem20.SubItems.Add("" + upgradeTyp11.CostWood + " Wood");
+											listViewItem20.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -1478,28 +1478,28 @@ namespace Tribes
 									}
 									if (!flag17)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp12 = (ClientGUI1.UpgradeTyp)this.UT[em];
-										ListViewItem listViewItem21 = this.lst_Game.Items.Add(upgradeTyp12.Name, this.PT.Count + this.TCT.Count + em);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[em];
+										ListViewItem listViewItem21 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + em);
 										listViewItem21.Tag = -em - 1;
-										if (upgradeTyp12.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem21.SubItems.Add("" + upgradeTyp12.CostFood + " Food");
+											listViewItem21.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp12.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem21.SubItems.Add("" + upgradeTyp12.CostGold + " Gold");
+											listViewItem21.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp12.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem21.SubItems.Add("" + upgradeTyp12.CostIron + " Iron");
+											listViewItem21.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp12.CostStone > 0)
+										if (upgrade.CostStone > 0)
 										{
-											listViewItem21.SubItems.Add("" + upgradeTyp12.CostStone + " Stone");
+											listViewItem21.SubItems.Add("" + upgrade.CostStone + " Stone");
 										}
-										if (upgradeTyp12.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem21.SubItems.Add("" + upgradeTyp12.CostWood + " Wood");
+											listViewItem21.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -1516,28 +1516,28 @@ namespace Tribes
 									}
 									if (!flag18)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp13 = (ClientGUI1.UpgradeTyp)this.UT[er];
-										ListViewItem listViewItem22 = this.lst_Game.Items.Add(upgradeTyp13.Name, this.PT.Count + this.TCT.Count + er);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[er];
+										ListViewItem listViewItem22 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + er);
 										listViewItem22.Tag = -er - 1;
-										if (upgradeTyp13.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem22.SubItems.Add("" + upgradeTyp13.CostFood + " Food");
+											listViewItem22.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp13.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem22.SubItems.Add("" + upgradeTyp13.CostGold + " Gold");
+											listViewItem22.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp13.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem22.SubItems.Add("" + upgradeTyp13.CostIron + " Iron");
+											listViewItem22.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp13.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem22.SubItems.Add("" + upgradeTyp13.CostMagic + " Mana");
+											listViewItem22.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp13.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem22.SubItems.Add("" + upgradeTyp13.CostWood + " Wood");
+											listViewItem22.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -1572,28 +1572,28 @@ namespace Tribes
 										}
 										if (!flag21)
 										{
-											ClientGUI1.UpgradeTyp upgradeTyp14 = (ClientGUI1.UpgradeTyp)this.UT[ez];
-											ListViewItem listViewItem24 = this.lst_Game.Items.Add(upgradeTyp14.Name, this.PT.Count + this.TCT.Count + ez);
+											ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[ez];
+											ListViewItem listViewItem24 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + ez);
 											listViewItem24.Tag = -ez - 1;
-											if (upgradeTyp14.CostFood > 0)
+											if (upgrade.CostFood > 0)
 											{
-												listViewItem24.SubItems.Add("" + upgradeTyp14.CostFood + " Food");
+												listViewItem24.SubItems.Add("" + upgrade.CostFood + " Food");
 											}
-											if (upgradeTyp14.CostGold > 0)
+											if (upgrade.CostGold > 0)
 											{
-												listViewItem24.SubItems.Add("" + upgradeTyp14.CostGold + " Gold");
+												listViewItem24.SubItems.Add("" + upgrade.CostGold + " Gold");
 											}
-											if (upgradeTyp14.CostIron > 0)
+											if (upgrade.CostIron > 0)
 											{
-												listViewItem24.SubItems.Add("" + upgradeTyp14.CostIron + " Iron");
+												listViewItem24.SubItems.Add("" + upgrade.CostIron + " Iron");
 											}
-											if (upgradeTyp14.CostMagic > 0)
+											if (upgrade.CostMagic > 0)
 											{
-												listViewItem24.SubItems.Add("" + upgradeTyp14.CostMagic + " Mana");
+												listViewItem24.SubItems.Add("" + upgrade.CostMagic + " Mana");
 											}
-											if (upgradeTyp14.CostWood > 0)
+											if (upgrade.CostWood > 0)
 											{
-												listViewItem24.SubItems.Add("" + upgradeTyp14.CostWood + " Wood");
+												listViewItem24.SubItems.Add("" + upgrade.CostWood + " Wood");
 											}
 										}
 									}
@@ -1654,32 +1654,32 @@ namespace Tribes
 									}
 									if (!flag22)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp15 = (ClientGUI1.UpgradeTyp)this.UT[fn];
-										ListViewItem listViewItem27 = this.lst_Game.Items.Add(upgradeTyp15.Name, this.PT.Count + this.TCT.Count + fn);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[fn];
+										ListViewItem listViewItem27 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + fn);
 										listViewItem27.Tag = -fn - 1;
-										if (upgradeTyp15.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem27.SubItems.Add("" + upgradeTyp15.CostFood + " Food");
+											listViewItem27.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp15.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem27.SubItems.Add("" + upgradeTyp15.CostGold + " Gold");
+											listViewItem27.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp15.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem27.SubItems.Add("" + upgradeTyp15.CostIron + " Iron");
+											listViewItem27.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp15.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem27.SubItems.Add("" + upgradeTyp15.CostMagic + " Mana");
+											listViewItem27.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp15.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem27.SubItems.Add("" + upgradeTyp15.CostWood + " Wood");
+											listViewItem27.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
-										if (upgradeTyp15.CostStone > 0)
+										if (upgrade.CostStone > 0)
 										{
-											listViewItem27.SubItems.Add("" + upgradeTyp15.CostStone + " Stone");
+											listViewItem27.SubItems.Add("" + upgrade.CostStone + " Stone");
 										}
 									}
 								}
@@ -1698,28 +1698,28 @@ namespace Tribes
 									}
 									if (!flag23)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp16 = (ClientGUI1.UpgradeTyp)this.UT[fs];
-										ListViewItem listViewItem28 = this.lst_Game.Items.Add(upgradeTyp16.Name, this.PT.Count + this.TCT.Count + fs);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[fs];
+										ListViewItem listViewItem28 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + fs);
 										listViewItem28.Tag = -fs - 1;
-										if (upgradeTyp16.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem28.SubItems.Add("" + upgradeTyp16.CostFood + " Food");
+											listViewItem28.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp16.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem28.SubItems.Add("" + upgradeTyp16.CostGold + " Gold");
+											listViewItem28.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp16.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem28.SubItems.Add("" + upgradeTyp16.CostIron + " Iron");
+											listViewItem28.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp16.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem28.SubItems.Add("" + upgradeTyp16.CostMagic + " Mana");
+											listViewItem28.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp16.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem28.SubItems.Add("" + upgradeTyp16.CostWood + " Wood");
+											listViewItem28.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -1850,28 +1850,28 @@ namespace Tribes
 									}
 									if (!flag25)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp17 = (ClientGUI1.UpgradeTyp)this.UT[ge];
-										ListViewItem listViewItem31 = this.lst_Game.Items.Add(upgradeTyp17.Name, this.PT.Count + this.TCT.Count + ge);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[ge];
+										ListViewItem listViewItem31 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + ge);
 										listViewItem31.Tag = -ge - 1;
-										if (upgradeTyp17.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem31.SubItems.Add("" + upgradeTyp17.CostFood + " Food");
+											listViewItem31.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp17.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem31.SubItems.Add("" + upgradeTyp17.CostGold + " Gold");
+											listViewItem31.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp17.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem31.SubItems.Add("" + upgradeTyp17.CostIron + " Iron");
+											listViewItem31.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp17.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem31.SubItems.Add("" + upgradeTyp17.CostMagic + " Mana");
+											listViewItem31.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp17.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem31.SubItems.Add("" + upgradeTyp17.CostWood + " Wood");
+											listViewItem31.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -1892,28 +1892,28 @@ namespace Tribes
 									}
 									if (!flag26)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp18 = (ClientGUI1.UpgradeTyp)this.UT[gj];
-										ListViewItem listViewItem32 = this.lst_Game.Items.Add(upgradeTyp18.Name, this.PT.Count + this.TCT.Count + gj);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[gj];
+										ListViewItem listViewItem32 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + gj);
 										listViewItem32.Tag = -gj - 1;
-										if (upgradeTyp18.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem32.SubItems.Add("" + upgradeTyp18.CostFood + " Food");
+											listViewItem32.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp18.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem32.SubItems.Add("" + upgradeTyp18.CostGold + " Gold");
+											listViewItem32.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp18.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem32.SubItems.Add("" + upgradeTyp18.CostIron + " Iron");
+											listViewItem32.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp18.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem32.SubItems.Add("" + upgradeTyp18.CostMagic + " Mana");
+											listViewItem32.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp18.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem32.SubItems.Add("" + upgradeTyp18.CostWood + " Wood");
+											listViewItem32.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -1934,28 +1934,28 @@ namespace Tribes
 									}
 									if (!flag27)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp19 = (ClientGUI1.UpgradeTyp)this.UT[go];
-										ListViewItem listViewItem33 = this.lst_Game.Items.Add(upgradeTyp19.Name, this.PT.Count + this.TCT.Count + go);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[go];
+										ListViewItem listViewItem33 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + go);
 										listViewItem33.Tag = -go - 1;
-										if (upgradeTyp19.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem33.SubItems.Add("" + upgradeTyp19.CostFood + " Food");
+											listViewItem33.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp19.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem33.SubItems.Add("" + upgradeTyp19.CostGold + " Gold");
+											listViewItem33.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp19.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem33.SubItems.Add("" + upgradeTyp19.CostIron + " Iron");
+											listViewItem33.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp19.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem33.SubItems.Add("" + upgradeTyp19.CostMagic + " Mana");
+											listViewItem33.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp19.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem33.SubItems.Add("" + upgradeTyp19.CostWood + " Wood");
+											listViewItem33.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -1972,28 +1972,28 @@ namespace Tribes
 									}
 									if (!flag28)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp20 = (ClientGUI1.UpgradeTyp)this.UT[gt];
-										ListViewItem listViewItem34 = this.lst_Game.Items.Add(upgradeTyp20.Name, this.PT.Count + this.TCT.Count + gt);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[gt];
+										ListViewItem listViewItem34 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + gt);
 										listViewItem34.Tag = -gt - 1;
-										if (upgradeTyp20.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem34.SubItems.Add("" + upgradeTyp20.CostFood + " Food");
+											listViewItem34.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp20.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem34.SubItems.Add("" + upgradeTyp20.CostGold + " Gold");
+											listViewItem34.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp20.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem34.SubItems.Add("" + upgradeTyp20.CostIron + " Iron");
+											listViewItem34.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp20.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem34.SubItems.Add("" + upgradeTyp20.CostMagic + " Mana");
+											listViewItem34.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp20.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem34.SubItems.Add("" + upgradeTyp20.CostWood + " Wood");
+											listViewItem34.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -2010,28 +2010,28 @@ namespace Tribes
 									}
 									if (!flag29)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp21 = (ClientGUI1.UpgradeTyp)this.UT[gy];
-										ListViewItem listViewItem35 = this.lst_Game.Items.Add(upgradeTyp21.Name, this.PT.Count + this.TCT.Count + gy);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[gy];
+										ListViewItem listViewItem35 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + gy);
 										listViewItem35.Tag = -gy - 1;
-										if (upgradeTyp21.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem35.SubItems.Add("" + upgradeTyp21.CostFood + " Food");
+											listViewItem35.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp21.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem35.SubItems.Add("" + upgradeTyp21.CostGold + " Gold");
+											listViewItem35.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp21.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem35.SubItems.Add("" + upgradeTyp21.CostIron + " Iron");
+											listViewItem35.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp21.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem35.SubItems.Add("" + upgradeTyp21.CostMagic + " Mana");
+											listViewItem35.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp21.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem35.SubItems.Add("" + upgradeTyp21.CostWood + " Wood");
+											listViewItem35.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -2039,32 +2039,32 @@ namespace Tribes
 								// becomes available at a fixed cost.
 								if (e.iDamageResearched == 3)
 								{
-									ClientGUI1.LootTyp lootTyp2 = (ClientGUI1.LootTyp)this.LT[5];
-									ListViewItem listViewItem36 = this.lst_Game.Items.Add(lootTyp2.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 12);
+									ClientGUI1.LootTyp lootType = (ClientGUI1.LootTyp)this.LT[5];
+									ListViewItem listViewItem36 = this.lst_Game.Items.Add(lootType.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 12);
 									listViewItem36.Tag = 1010;
 									listViewItem36.SubItems.Add("" + 50 + " Wood");
 									listViewItem36.SubItems.Add("" + 2 + " Mana");
 								}
 								if (e.iArmorResearched == 3)
 								{
-									ClientGUI1.LootTyp lootTyp3 = (ClientGUI1.LootTyp)this.LT[6];
-									ListViewItem listViewItem37 = this.lst_Game.Items.Add(lootTyp3.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 13);
+									ClientGUI1.LootTyp lootType = (ClientGUI1.LootTyp)this.LT[6];
+									ListViewItem listViewItem37 = this.lst_Game.Items.Add(lootType.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 13);
 									listViewItem37.Tag = 1011;
 									listViewItem37.SubItems.Add("" + 50 + " Wood");
 									listViewItem37.SubItems.Add("" + 2 + " Mana");
 								}
 								if (e.iRangeResearched == 3)
 								{
-									ClientGUI1.LootTyp lootTyp4 = (ClientGUI1.LootTyp)this.LT[7];
-									ListViewItem listViewItem38 = this.lst_Game.Items.Add(lootTyp4.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 14);
+									ClientGUI1.LootTyp lootType = (ClientGUI1.LootTyp)this.LT[7];
+									ListViewItem listViewItem38 = this.lst_Game.Items.Add(lootType.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 14);
 									listViewItem38.Tag = 1012;
 									listViewItem38.SubItems.Add("" + 50 + " Wood");
 									listViewItem38.SubItems.Add("" + 2 + " Mana");
 								}
 								if (e.Rank == 7 && e.bBlackPowder)
 								{
-									ClientGUI1.LootTyp lootTyp5 = (ClientGUI1.LootTyp)this.LT[37];
-									ListViewItem listViewItem39 = this.lst_Game.Items.Add(lootTyp5.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 45);
+									ClientGUI1.LootTyp lootType = (ClientGUI1.LootTyp)this.LT[37];
+									ListViewItem listViewItem39 = this.lst_Game.Items.Add(lootType.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 45);
 									listViewItem39.Tag = 1028;
 									listViewItem39.SubItems.Add("" + 10 + " Iron");
 								}
@@ -2081,28 +2081,28 @@ namespace Tribes
 									}
 									if (!flag30)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp22 = (ClientGUI1.UpgradeTyp)this.UT[hl];
-										ListViewItem listViewItem40 = this.lst_Game.Items.Add(upgradeTyp22.Name, this.PT.Count + this.TCT.Count + hl);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[hl];
+										ListViewItem listViewItem40 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + hl);
 										listViewItem40.Tag = -hl - 1;
-										if (upgradeTyp22.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem40.SubItems.Add("" + upgradeTyp22.CostFood + " Food");
+											listViewItem40.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp22.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem40.SubItems.Add("" + upgradeTyp22.CostGold + " Gold");
+											listViewItem40.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp22.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem40.SubItems.Add("" + upgradeTyp22.CostIron + " Iron");
+											listViewItem40.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp22.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem40.SubItems.Add("" + upgradeTyp22.CostMagic + " Mana");
+											listViewItem40.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp22.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem40.SubItems.Add("" + upgradeTyp22.CostWood + " Wood");
+											listViewItem40.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -2119,28 +2119,28 @@ namespace Tribes
 									}
 									if (!flag31)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp23 = (ClientGUI1.UpgradeTyp)this.UT[hq];
-										ListViewItem listViewItem41 = this.lst_Game.Items.Add(upgradeTyp23.Name, this.PT.Count + this.TCT.Count + hq);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[hq];
+										ListViewItem listViewItem41 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + hq);
 										listViewItem41.Tag = -hq - 1;
-										if (upgradeTyp23.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem41.SubItems.Add("" + upgradeTyp23.CostFood + " Food");
+											listViewItem41.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp23.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem41.SubItems.Add("" + upgradeTyp23.CostGold + " Gold");
+											listViewItem41.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp23.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem41.SubItems.Add("" + upgradeTyp23.CostIron + " Iron");
+											listViewItem41.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp23.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem41.SubItems.Add("" + upgradeTyp23.CostMagic + " Mana");
+											listViewItem41.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp23.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem41.SubItems.Add("" + upgradeTyp23.CostWood + " Wood");
+											listViewItem41.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -2157,28 +2157,28 @@ namespace Tribes
 									}
 									if (!flag32)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp24 = (ClientGUI1.UpgradeTyp)this.UT[hv];
-										ListViewItem listViewItem42 = this.lst_Game.Items.Add(upgradeTyp24.Name, this.PT.Count + this.TCT.Count + hv);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[hv];
+										ListViewItem listViewItem42 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + hv);
 										listViewItem42.Tag = -hv - 1;
-										if (upgradeTyp24.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem42.SubItems.Add("" + upgradeTyp24.CostFood + " Food");
+											listViewItem42.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp24.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem42.SubItems.Add("" + upgradeTyp24.CostGold + " Gold");
+											listViewItem42.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp24.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem42.SubItems.Add("" + upgradeTyp24.CostIron + " Iron");
+											listViewItem42.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp24.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem42.SubItems.Add("" + upgradeTyp24.CostMagic + " Mana");
+											listViewItem42.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp24.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem42.SubItems.Add("" + upgradeTyp24.CostWood + " Wood");
+											listViewItem42.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -2196,28 +2196,28 @@ namespace Tribes
 									}
 									if (!flag33)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp25 = (ClientGUI1.UpgradeTyp)this.UT[ia];
-										ListViewItem listViewItem43 = this.lst_Game.Items.Add(upgradeTyp25.Name, this.PT.Count + this.TCT.Count + ia);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[ia];
+										ListViewItem listViewItem43 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + ia);
 										listViewItem43.Tag = -ia - 1;
-										if (upgradeTyp25.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem43.SubItems.Add("" + upgradeTyp25.CostFood + " Food");
+											listViewItem43.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp25.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem43.SubItems.Add("" + upgradeTyp25.CostGold + " Gold");
+											listViewItem43.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp25.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem43.SubItems.Add("" + upgradeTyp25.CostIron + " Iron");
+											listViewItem43.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp25.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem43.SubItems.Add("" + upgradeTyp25.CostMagic + " Mana");
+											listViewItem43.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp25.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem43.SubItems.Add("" + upgradeTyp25.CostWood + " Wood");
+											listViewItem43.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
 									}
 								}
@@ -2293,32 +2293,32 @@ namespace Tribes
 									}
 									if (!flag37)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp26 = (ClientGUI1.UpgradeTyp)this.UT[ip];
-										ListViewItem listViewItem46 = this.lst_Game.Items.Add(upgradeTyp26.Name, this.PT.Count + this.TCT.Count + ip);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[ip];
+										ListViewItem listViewItem46 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + ip);
 										listViewItem46.Tag = -ip - 1;
-										if (upgradeTyp26.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem46.SubItems.Add("" + upgradeTyp26.CostFood + " Food");
+											listViewItem46.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp26.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem46.SubItems.Add("" + upgradeTyp26.CostGold + " Gold");
+											listViewItem46.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp26.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem46.SubItems.Add("" + upgradeTyp26.CostIron + " Iron");
+											listViewItem46.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp26.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem46.SubItems.Add("" + upgradeTyp26.CostMagic + " Mana");
+											listViewItem46.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp26.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem46.SubItems.Add("" + upgradeTyp26.CostWood + " Wood");
+											listViewItem46.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
-										if (upgradeTyp26.CostStone > 0)
+										if (upgrade.CostStone > 0)
 										{
-											listViewItem46.SubItems.Add("" + upgradeTyp26.CostStone + " Stone");
+											listViewItem46.SubItems.Add("" + upgrade.CostStone + " Stone");
 										}
 									}
 								}
@@ -2415,28 +2415,28 @@ namespace Tribes
 										}
 										if (!flag39)
 										{
-											ClientGUI1.UpgradeTyp upgradeTyp27 = (ClientGUI1.UpgradeTyp)this.UT[iz];
-											ListViewItem listViewItem48 = this.lst_Game.Items.Add(upgradeTyp27.Name, this.PT.Count + this.TCT.Count + iz);
+											ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[iz];
+											ListViewItem listViewItem48 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + iz);
 											listViewItem48.Tag = -iz - 1;
-											if (upgradeTyp27.CostFood > 0)
+											if (upgrade.CostFood > 0)
 											{
-												listViewItem48.SubItems.Add("" + upgradeTyp27.CostFood + " Food");
+												listViewItem48.SubItems.Add("" + upgrade.CostFood + " Food");
 											}
-											if (upgradeTyp27.CostGold > 0)
+											if (upgrade.CostGold > 0)
 											{
-												listViewItem48.SubItems.Add("" + upgradeTyp27.CostGold + " Gold");
+												listViewItem48.SubItems.Add("" + upgrade.CostGold + " Gold");
 											}
-											if (upgradeTyp27.CostIron > 0)
+											if (upgrade.CostIron > 0)
 											{
-												listViewItem48.SubItems.Add("" + upgradeTyp27.CostIron + " Iron");
+												listViewItem48.SubItems.Add("" + upgrade.CostIron + " Iron");
 											}
-											if (upgradeTyp27.CostMagic > 0)
+											if (upgrade.CostMagic > 0)
 											{
-												listViewItem48.SubItems.Add("" + upgradeTyp27.CostMagic + " Mana");
+												listViewItem48.SubItems.Add("" + upgrade.CostMagic + " Mana");
 											}
-											if (upgradeTyp27.CostWood > 0)
+											if (upgrade.CostWood > 0)
 											{
-												listViewItem48.SubItems.Add("" + upgradeTyp27.CostWood + " Wood");
+												listViewItem48.SubItems.Add("" + upgrade.CostWood + " Wood");
 											}
 										}
 									}
@@ -2453,32 +2453,32 @@ namespace Tribes
 										}
 										if (!flag40)
 										{
-											ClientGUI1.UpgradeTyp upgradeTyp28 = (ClientGUI1.UpgradeTyp)this.UT[je];
-											ListViewItem listViewItem49 = this.lst_Game.Items.Add(upgradeTyp28.Name, this.PT.Count + this.TCT.Count + je);
+											ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[je];
+											ListViewItem listViewItem49 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + je);
 											listViewItem49.Tag = -je - 1;
-											if (upgradeTyp28.CostFood > 0)
+											if (upgrade.CostFood > 0)
 											{
-												listViewItem49.SubItems.Add("" + upgradeTyp28.CostFood + " Food");
+												listViewItem49.SubItems.Add("" + upgrade.CostFood + " Food");
 											}
-											if (upgradeTyp28.CostGold > 0)
+											if (upgrade.CostGold > 0)
 											{
-												listViewItem49.SubItems.Add("" + upgradeTyp28.CostGold + " Gold");
+												listViewItem49.SubItems.Add("" + upgrade.CostGold + " Gold");
 											}
-											if (upgradeTyp28.CostIron > 0)
+											if (upgrade.CostIron > 0)
 											{
-												listViewItem49.SubItems.Add("" + upgradeTyp28.CostIron + " Iron");
+												listViewItem49.SubItems.Add("" + upgrade.CostIron + " Iron");
 											}
-											if (upgradeTyp28.CostMagic > 0)
+											if (upgrade.CostMagic > 0)
 											{
-												listViewItem49.SubItems.Add("" + upgradeTyp28.CostMagic + " Mana");
+												listViewItem49.SubItems.Add("" + upgrade.CostMagic + " Mana");
 											}
-											if (upgradeTyp28.CostWood > 0)
+											if (upgrade.CostWood > 0)
 											{
-												listViewItem49.SubItems.Add("" + upgradeTyp28.CostWood + " Wood");
+												listViewItem49.SubItems.Add("" + upgrade.CostWood + " Wood");
 											}
-											if (upgradeTyp28.CostStone > 0)
+											if (upgrade.CostStone > 0)
 											{
-												listViewItem49.SubItems.Add("" + upgradeTyp28.CostStone + " Stone");
+												listViewItem49.SubItems.Add("" + upgrade.CostStone + " Stone");
 											}
 										}
 									}
@@ -2547,8 +2547,8 @@ namespace Tribes
 										{
 											for (int jp = 0; jp < 2; jp++)
 											{
-												ClientGUI1.LootTyp lootTyp7 = (ClientGUI1.LootTyp)this.LT[10 + jo * 2 + jp];
-												ListViewItem listViewItem52 = this.lst_Game.Items.Add(lootTyp7.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 17 + jo * 2 + jp);
+												ClientGUI1.LootTyp lootType = (ClientGUI1.LootTyp)this.LT[10 + jo * 2 + jp];
+												ListViewItem listViewItem52 = this.lst_Game.Items.Add(lootType.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 17 + jo * 2 + jp);
 												listViewItem52.Tag = 1004 + jo * 2 + jp;
 												listViewItem52.SubItems.Add("" + 10 * (1 + jo) + " Wood");
 												listViewItem52.SubItems.Add("" + (1 + jo) + " Gold");
@@ -2557,16 +2557,16 @@ namespace Tribes
 									}
 									if (e.Rank >= 4)
 									{
-										ClientGUI1.LootTyp lootTyp6 = (ClientGUI1.LootTyp)this.LT[18];
-										ListViewItem listViewItem51 = this.lst_Game.Items.Add(lootTyp6.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 25);
+										ClientGUI1.LootTyp lootType = (ClientGUI1.LootTyp)this.LT[18];
+										ListViewItem listViewItem51 = this.lst_Game.Items.Add(lootType.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 25);
 										listViewItem51.Tag = 1014;
 										listViewItem51.SubItems.Add("" + 20 + " Wood");
 										listViewItem51.SubItems.Add("" + 5 + " Gold");
 									}
 									if (e.Rank >= 2)
 									{
-										ClientGUI1.LootTyp lootTyp7 = (ClientGUI1.LootTyp)this.LT[16];
-										ListViewItem listViewItem52 = this.lst_Game.Items.Add(lootTyp7.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 23);
+										ClientGUI1.LootTyp lootType = (ClientGUI1.LootTyp)this.LT[16];
+										ListViewItem listViewItem52 = this.lst_Game.Items.Add(lootType.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 23);
 										listViewItem52.Tag = 1013;
 										listViewItem52.SubItems.Add("" + 20 + " Wood");
 										listViewItem52.SubItems.Add("" + 5 + " Gold");
@@ -2584,28 +2584,28 @@ namespace Tribes
 										}
 										if (!flag43)
 										{
-											ClientGUI1.UpgradeTyp upgradeTyp29 = (ClientGUI1.UpgradeTyp)this.UT[jw];
-											ListViewItem listViewItem53 = this.lst_Game.Items.Add(upgradeTyp29.Name, this.PT.Count + this.TCT.Count + jw);
+											ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[jw];
+											ListViewItem listViewItem53 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + jw);
 											listViewItem53.Tag = -jw - 1;
-											if (upgradeTyp29.CostFood > 0)
+											if (upgrade.CostFood > 0)
 											{
-												listViewItem53.SubItems.Add("" + upgradeTyp29.CostFood + " Food");
+												listViewItem53.SubItems.Add("" + upgrade.CostFood + " Food");
 											}
-											if (upgradeTyp29.CostGold > 0)
+											if (upgrade.CostGold > 0)
 											{
-												listViewItem53.SubItems.Add("" + upgradeTyp29.CostGold + " Gold");
+												listViewItem53.SubItems.Add("" + upgrade.CostGold + " Gold");
 											}
-											if (upgradeTyp29.CostIron > 0)
+											if (upgrade.CostIron > 0)
 											{
-												listViewItem53.SubItems.Add("" + upgradeTyp29.CostIron + " Iron");
+												listViewItem53.SubItems.Add("" + upgrade.CostIron + " Iron");
 											}
-											if (upgradeTyp29.CostMagic > 0)
+											if (upgrade.CostMagic > 0)
 											{
-												listViewItem53.SubItems.Add("" + upgradeTyp29.CostMagic + " Mana");
+												listViewItem53.SubItems.Add("" + upgrade.CostMagic + " Mana");
 											}
-											if (upgradeTyp29.CostWood > 0)
+											if (upgrade.CostWood > 0)
 											{
-												listViewItem53.SubItems.Add("" + upgradeTyp29.CostWood + " Wood");
+												listViewItem53.SubItems.Add("" + upgrade.CostWood + " Wood");
 											}
 										}
 									}
@@ -2633,8 +2633,8 @@ namespace Tribes
 									}
 									if (e.Rank > 5)
 									{
-										ClientGUI1.LootTyp lootTyp10 = (ClientGUI1.LootTyp)this.LT[34];
-										ListViewItem listViewItem58 = this.lst_Game.Items.Add(lootTyp10.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 42);
+										ClientGUI1.LootTyp lootType = (ClientGUI1.LootTyp)this.LT[34];
+										ListViewItem listViewItem58 = this.lst_Game.Items.Add(lootType.Name, this.PT.Count + this.UT.Count + this.TCT.Count + 42);
 										listViewItem58.Tag = 1026;
 										listViewItem58.SubItems.Add("" + 20 + " Iron");
 										listViewItem58.SubItems.Add("" + 2 + " Magic");
@@ -2702,32 +2702,32 @@ namespace Tribes
 									}
 									if (!flag44)
 									{
-										ClientGUI1.UpgradeTyp upgradeTyp30 = (ClientGUI1.UpgradeTyp)this.UT[ko];
-										ListViewItem listViewItem61 = this.lst_Game.Items.Add(upgradeTyp30.Name, this.PT.Count + this.TCT.Count + ko);
+										ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[ko];
+										ListViewItem listViewItem61 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + ko);
 										listViewItem61.Tag = -ko - 1;
-										if (upgradeTyp30.CostFood > 0)
+										if (upgrade.CostFood > 0)
 										{
-											listViewItem61.SubItems.Add("" + upgradeTyp30.CostFood + " Food");
+											listViewItem61.SubItems.Add("" + upgrade.CostFood + " Food");
 										}
-										if (upgradeTyp30.CostGold > 0)
+										if (upgrade.CostGold > 0)
 										{
-											listViewItem61.SubItems.Add("" + upgradeTyp30.CostGold + " Gold");
+											listViewItem61.SubItems.Add("" + upgrade.CostGold + " Gold");
 										}
-										if (upgradeTyp30.CostIron > 0)
+										if (upgrade.CostIron > 0)
 										{
-											listViewItem61.SubItems.Add("" + upgradeTyp30.CostIron + " Iron");
+											listViewItem61.SubItems.Add("" + upgrade.CostIron + " Iron");
 										}
-										if (upgradeTyp30.CostMagic > 0)
+										if (upgrade.CostMagic > 0)
 										{
-											listViewItem61.SubItems.Add("" + upgradeTyp30.CostMagic + " Mana");
+											listViewItem61.SubItems.Add("" + upgrade.CostMagic + " Mana");
 										}
-										if (upgradeTyp30.CostWood > 0)
+										if (upgrade.CostWood > 0)
 										{
-											listViewItem61.SubItems.Add("" + upgradeTyp30.CostWood + " Wood");
+											listViewItem61.SubItems.Add("" + upgrade.CostWood + " Wood");
 										}
-										if (upgradeTyp30.CostStone > 0)
+										if (upgrade.CostStone > 0)
 										{
-											listViewItem61.SubItems.Add("" + upgradeTyp30.CostStone + " Stone");
+											listViewItem61.SubItems.Add("" + upgrade.CostStone + " Stone");
 										}
 									}
 								}
@@ -2845,28 +2845,28 @@ namespace Tribes
 										}
 										if (!flag47)
 										{
-											ClientGUI1.UpgradeTyp upgradeTyp31 = (ClientGUI1.UpgradeTyp)this.UT[ld];
-											ListViewItem listViewItem64 = this.lst_Game.Items.Add(upgradeTyp31.Name, this.PT.Count + this.TCT.Count + ld);
+											ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[ld];
+											ListViewItem listViewItem64 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + ld);
 											listViewItem64.Tag = -ld - 1;
-											if (upgradeTyp31.CostFood > 0)
+											if (upgrade.CostFood > 0)
 											{
-												listViewItem64.SubItems.Add("" + upgradeTyp31.CostFood + " Food");
+												listViewItem64.SubItems.Add("" + upgrade.CostFood + " Food");
 											}
-											if (upgradeTyp31.CostGold > 0)
+											if (upgrade.CostGold > 0)
 											{
-												listViewItem64.SubItems.Add("" + upgradeTyp31.CostGold + " Gold");
+												listViewItem64.SubItems.Add("" + upgrade.CostGold + " Gold");
 											}
-											if (upgradeTyp31.CostIron > 0)
+											if (upgrade.CostIron > 0)
 											{
-												listViewItem64.SubItems.Add("" + upgradeTyp31.CostIron + " Iron");
+												listViewItem64.SubItems.Add("" + upgrade.CostIron + " Iron");
 											}
-											if (upgradeTyp31.CostMagic > 0)
+											if (upgrade.CostMagic > 0)
 											{
-												listViewItem64.SubItems.Add("" + upgradeTyp31.CostMagic + " Mana");
+												listViewItem64.SubItems.Add("" + upgrade.CostMagic + " Mana");
 											}
-											if (upgradeTyp31.CostWood > 0)
+											if (upgrade.CostWood > 0)
 											{
-												listViewItem64.SubItems.Add("" + upgradeTyp31.CostWood + " Wood");
+												listViewItem64.SubItems.Add("" + upgrade.CostWood + " Wood");
 											}
 										}
 									}
@@ -2968,28 +2968,28 @@ namespace Tribes
 										}
 										if (!flag49)
 										{
-											ClientGUI1.UpgradeTyp upgradeTyp32 = (ClientGUI1.UpgradeTyp)this.UT[lq];
-											ListViewItem listViewItem67 = this.lst_Game.Items.Add(upgradeTyp32.Name, this.PT.Count + this.TCT.Count + lq);
+											ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[lq];
+											ListViewItem listViewItem67 = this.lst_Game.Items.Add(upgrade.Name, this.PT.Count + this.TCT.Count + lq);
 											listViewItem67.Tag = -lq - 1;
-											if (upgradeTyp32.CostFood > 0)
+											if (upgrade.CostFood > 0)
 											{
-												listViewItem67.SubItems.Add("" + upgradeTyp32.CostFood + " Food");
+												listViewItem67.SubItems.Add("" + upgrade.CostFood + " Food");
 											}
-											if (upgradeTyp32.CostGold > 0)
+											if (upgrade.CostGold > 0)
 											{
-												listViewItem67.SubItems.Add("" + upgradeTyp32.CostGold + " Gold");
+												listViewItem67.SubItems.Add("" + upgrade.CostGold + " Gold");
 											}
-											if (upgradeTyp32.CostIron > 0)
+											if (upgrade.CostIron > 0)
 											{
-												listViewItem67.SubItems.Add("" + upgradeTyp32.CostIron + " Iron");
+												listViewItem67.SubItems.Add("" + upgrade.CostIron + " Iron");
 											}
-											if (upgradeTyp32.CostMagic > 0)
+											if (upgrade.CostMagic > 0)
 											{
-												listViewItem67.SubItems.Add("" + upgradeTyp32.CostMagic + " Mana");
+												listViewItem67.SubItems.Add("" + upgrade.CostMagic + " Mana");
 											}
-											if (upgradeTyp32.CostWood > 0)
+											if (upgrade.CostWood > 0)
 											{
-												listViewItem67.SubItems.Add("" + upgradeTyp32.CostWood + " Wood");
+												listViewItem67.SubItems.Add("" + upgrade.CostWood + " Wood");
 											}
 										}
 									}
@@ -3183,20 +3183,20 @@ namespace Tribes
 						if (tc4.NextPeonTyp > -1000)
 						{
 							int lz = -(int)tc4.NextPeonTyp - 1;
-							ClientGUI1.UpgradeTyp upgradeTyp33 = (ClientGUI1.UpgradeTyp)this.UT[lz];
+							ClientGUI1.UpgradeTyp upgrade = (ClientGUI1.UpgradeTyp)this.UT[lz];
 							if (tc4.OrderList.Count > 0)
 							{
-								this.lbl2.Text = upgradeTyp33.Name + "  +" + tc4.OrderList.Count + " more";
+								this.lbl2.Text = upgrade.Name + "  +" + tc4.OrderList.Count + " more";
 							}
 							else
 							{
-								this.lbl2.Text = upgradeTyp33.Name;
+								this.lbl2.Text = upgrade.Name;
 							}
-							this.lbl4.Text = " " + tc4.CountDown + "of " + upgradeTyp33.ProductionTime;
-							this.progressBar1.Maximum = upgradeTyp33.ProductionTime;
-							if ((int)tc4.CountDown >= 0 && (int)tc4.CountDown <= upgradeTyp33.ProductionTime)
+							this.lbl4.Text = " " + tc4.CountDown + "of " + upgrade.ProductionTime;
+							this.progressBar1.Maximum = upgrade.ProductionTime;
+							if ((int)tc4.CountDown >= 0 && (int)tc4.CountDown <= upgrade.ProductionTime)
 							{
-								this.progressBar1.Value = upgradeTyp33.ProductionTime - (int)tc4.CountDown;
+								this.progressBar1.Value = upgrade.ProductionTime - (int)tc4.CountDown;
 							}
 							this.progressBar1.Show();
 						}
@@ -3503,7 +3503,7 @@ namespace Tribes
 							for (int mz = 0; mz < peon6.L.Count; mz++)
 							{
 								ClientGUI1.LootItem lootItem2 = (ClientGUI1.LootItem)this.Loot[(int)peon6.L[mz]];
-								ClientGUI1.LootTyp lootTyp13 = (ClientGUI1.LootTyp)this.LT[(int)lootItem2.Typ];
+								ClientGUI1.LootTyp lootType = (ClientGUI1.LootTyp)this.LT[(int)lootItem2.Typ];
 								// Loot images start at offset 10 for loot type 3. From loot type
 								// 29 on they are one slot further, so one image is skipped there.
 								int nc = this.PT.Count + this.TCT.Count + this.UT.Count + 10 + (int)lootItem2.Typ - 3;
@@ -3511,7 +3511,7 @@ namespace Tribes
 								{
 									nc++;
 								}
-								ListViewItem listViewItem79 = this.lst_Game.Items.Add(lootTyp13.Name, nc);
+								ListViewItem listViewItem79 = this.lst_Game.Items.Add(lootType.Name, nc);
 								// Carried items are tagged 10000 + their position in the unit's
 								// loot list, not their loot type.
 								listViewItem79.Tag = 10000 + mz;
