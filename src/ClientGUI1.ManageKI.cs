@@ -924,8 +924,9 @@ namespace Tribes
 					switch (pX.Typ)
 					{
 						case ClientGUI1.PEON_PEON:
-							// Idle workers in the dungeon are counted apart, so they feed the
-							// dungeon town center rule at 761 and not the reserve.
+							// Idle workers in the dungeon are counted apart, so they do not feed
+							// the reserve; the dungeon town center rule above counts them in the
+							// first loop.
 							if ((pX.DX == pX.X) && (pX.DY == pX.Y) && pX.WP.Count == 0)
 								if (pX.X > MAX_Lab + 2 * Ocean)
 									dungeonWorkers++;
