@@ -420,8 +420,8 @@ namespace Tribes
 								{
 									baubar=false;
 									if (gameBoard[x,y].Middle==(TileIndex)3002 && iBaustelle==47) baubar=true; // Iron Mine
-									if (gameBoard[x,y].Middle==(TileIndex)3003 && iBaustelle==49) baubar=true; // Gold Mine
-									if (gameBoard[x,y].Middle==(TileIndex)3005 && iBaustelle==48) baubar=true; // Stone Mine
+									if (gameBoard[x,y].Middle==(TileIndex)3003 && iBaustelle==48) baubar=true; // Gold Mine
+									if (gameBoard[x,y].Middle==(TileIndex)3005 && iBaustelle==49) baubar=true; // Stone Mine
 								} else if (iBaustelle==66) // Bridge needs no space at all
 								{
 									baubar=false;

@@ -90,15 +90,15 @@ namespace Tribes
                             int CountDownDelta = 1;
 
                             // For type 11, progress per tick equals the number of the player's
-                            // units of type 31. Dead ones count too, because Live is not checked.
-                            // With none of them, production stalls at its current countdown.
+                            // living units of type 31. With none of them, production stalls at its
+                            // current countdown.
                             if (LTC.Typ == 11)
                             {
                                 CountDownDelta = 0;
                                 for (int Bob = 0; Bob < PP.P.Count; Bob++)
                                 {
                                     ClientGUI1.Peon ADDBOB = (ClientGUI1.Peon)PP.P[Bob];
-                                    if (ADDBOB.Typ == 31)
+                                    if (ADDBOB.Live > 0 && ADDBOB.Typ == 31)
                                         CountDownDelta++;
                                 }
                                 if (CountDownDelta > 0 && Round % 100 == 0)
@@ -557,7 +557,7 @@ namespace Tribes
                                     // tile column block to the right. Each boat group uses a
                                     // different frame offset into its idle animation. The slot is
                                     // cleared when nothing is queued.
-                                    if (LTC.NextPeonTyp > 0)
+                                    if (LTC.NextPeonTyp > 0 && LTC.NextPeonTyp < 1000)
                                     {
                                         ClientGUI1.PeonTyp LPPT = (ClientGUI1.PeonTyp)PT[LTC.NextPeonTyp];
                                         switch (LTC.NextPeonTyp)
@@ -684,11 +684,8 @@ namespace Tribes
                                         if (LTC.NextPeonTyp < 1000)
                                         {
                                             ClientGUI1.PeonTyp LQPT = (ClientGUI1.PeonTyp)PT[LTC.NextPeonTyp];
-                                            // Units take a fifth of their listed ProductionTime.
-                                            // The later progress display compares against the full
-                                            // ProductionTime, so the first-phase branch at 616 is
-                                            // never reached for units.
-                                            LTC.CountDown = LQPT.ProductionTime / 5;
+                                            // Units take their listed ProductionTime.
+                                            LTC.CountDown = LQPT.ProductionTime;
                                         }
                                         else
                                         {
@@ -1809,7 +1806,7 @@ namespace Tribes
                                     }
                                 }
                                 else
-                                if (LTC.Typ == 8 && LTC.NextPeonTyp >= 0)
+                                if (LTC.Typ == 8 && LTC.NextPeonTyp >= 0 && LTC.NextPeonTyp < 1000)
                                 {
                                     ClientGUI1.PeonTyp PT2 = (ClientGUI1.PeonTyp)PT[LTC.NextPeonTyp];
                                     if (LTC.CountDown == PT2.ProductionTime / 25 * 2)

@@ -76,6 +76,8 @@ namespace Tribes.Tests
 			Click(f, 0);
 			Click(f, 0);
 			Assert.True(Game.Pump(() => Me(f).Food == food - 100, 10), "villagers not paid");
+			// The first one starts with its full ProductionTime to go.
+			Assert.True(Game.Pump(() => Tc(f, 0).NextPeonTyp == 0, 10) && Tc(f, 0).CountDown > ((ClientGUI1.PeonTyp)f.PT[0]).ProductionTime * 4 / 5, "training time " + Tc(f, 0).CountDown);
 			Click(f, 0, true);
 			Assert.True(Game.Pump(() => Me(f).Food == food - 50, 10), "cancel not refunded");
 			Assert.True(Game.Pump(() => Me(f).P.Count == n + 1, 30), "no villager trained");
@@ -282,6 +284,15 @@ namespace Tribes.Tests
 			Assert.Equal(new[] { 1, t.X, t.Y }, new[] { Peon(f, 2).Typ, Peon(f, 2).ResX, Peon(f, 2).ResY });
 			Assert.True(Game.Pump(() => Peon(f, 2).Wood > 0, 20), "no wood chopped");
 			Assert.True(Game.Pump(() => Me(f).Wood > wood - 100, 20), "no wood delivered");
+			// An Archery, placed and built by the orders the build cursor sends, is torn down by
+			// its Destruct action while the game goes on.
+			var a = Free(f, s.X + 4, s.Y + 4, 3);
+			n = Me(f).T.Count;
+			Game.Call(f, "AddOrder", "RE8," + a.X + "," + a.Y);
+			Game.Call(f, "AddOrder", "PW1," + a.X + "," + a.Y + ",6,7");
+			Assert.True(Game.Pump(() => Me(f).T.Count == n + 1 && Tc(f, n).Live > 0, 20), "archery not finished");
+			Game.Call(f, "AddOrder", "TC" + n + ",1003");
+			Assert.True(Game.Pump(() => Tc(f, n).Live == 0, 30), "archery not torn down");
 			// Shift places a row of palisades between two clicks; Ctrl keeps the cursor for one more.
 			// A held button with Shift reports every round, and under Mono each insert into the
 			// report list measures all its lines again, which can keep the UI pump busy for good:
