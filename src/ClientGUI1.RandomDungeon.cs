@@ -150,17 +150,17 @@ namespace Tribes
               ty = Ocean + sy * sector + RandNext(5 * MapSize, sector - 7 * MapSize);
               bool areaFree = true;
               int playerIndex = -1;
-              // Fixes which player owns which corner: player 0 top-left, 1 bottom-left, 2
-              // bottom-right, 3 top-right. The resource pass further down reads Player[0..3] back
-              // by the same corners, so both tables must match.
+              // Fixes which player owns which corner: player 0 top-left, 1 top-right, 2
+              // bottom-right, 3 bottom-left, as the lobby places them. The resource pass further
+              // down reads Player[0..3] back by the same corners, so both tables must match.
               if (sx == 0 && sy == 0)
                 playerIndex = 0;
               if (sx == 0 && sy == 3)
-                playerIndex = 1;
+                playerIndex = 3;
               if (sx == 3 && sy == 3)
                 playerIndex = 2;
               if (sx == 3 && sy == 0)
-                playerIndex = 3;
+                playerIndex = 1;
               if (playerIndex >= 0)
               {
                 for (int oy = -clearRadius; oy <= clearRadius; ++oy)
@@ -1609,7 +1609,7 @@ namespace Tribes
       WestCoast(Ocean - 1, Ocean, Ocean + sector + sector / 2 - 2, Ocean / 2);
       WestCoast(Ocean - 1, Ocean + sector + sector / 2 + 3, Ocean + 2 * sector + sector / 2 - 2, Ocean / 2);
       WestCoast(Ocean - 1, Ocean + 2 * sector + sector / 2 + 3, Ocean + MAX_Lab, Ocean / 2);
-      EastCoast(Ocean + MAX_Lab, Ocean - 1, Ocean + sector + sector / 2 - 2, Ocean / 2);
+      EastCoast(Ocean + MAX_Lab, Ocean, Ocean + sector + sector / 2 - 2, Ocean / 2);
       EastCoast(Ocean + MAX_Lab, Ocean + sector + sector / 2 + 3, Ocean + 2 * sector + sector / 2 - 2, Ocean / 2);
       EastCoast(Ocean + MAX_Lab, Ocean + 2 * sector + sector / 2 + 3, Ocean + MAX_Lab, Ocean / 2);
       // Sea creatures: the search covers the whole framed square except two tiles at each edge. A
@@ -1728,7 +1728,7 @@ namespace Tribes
           if (ax == 0 && ay == 3)
           {
             hasStart = true;
-            PlayerTyp playerTyp = (PlayerTyp) Player[1];
+            PlayerTyp playerTyp = (PlayerTyp) Player[3];
             startX = playerTyp.x;
             startY = playerTyp.y;
           }
@@ -1742,7 +1742,7 @@ namespace Tribes
           if (ax == 3 && ay == 0)
           {
             hasStart = true;
-            PlayerTyp playerTyp = (PlayerTyp) Player[3];
+            PlayerTyp playerTyp = (PlayerTyp) Player[1];
             startX = playerTyp.x;
             startY = playerTyp.y;
           }
@@ -3100,9 +3100,7 @@ namespace Tribes
             {
               tx = forestX + RandNext(20);
               ty = forestY + RandNext(20);
-              // This bound is MAX_Lab - 1 without Ocean, so trees in the far sectors only grow
-              // where tx and ty stay below MAX_Lab - 1.
-              if (ty > 0 && ty < MAX_Lab - 1 && tx > 0 && tx < MAX_Lab - 1 && (int) gameBoard[tx, ty].Ground > 2715 && (int) gameBoard[tx, ty].Ground < 2731 && (int) gameBoard[tx, ty].Middle == 0)
+              if (ty > 0 && ty < MAX_Lab + 2 * Ocean - 1 && tx > 0 && tx < 2 * Ocean + MAX_Lab - 1 && (int) gameBoard[tx, ty].Ground > 2715 && (int) gameBoard[tx, ty].Ground < 2731 && (int) gameBoard[tx, ty].Middle == 0)
               {
                 int neighbours = 0;
                 for (int d = 0; d < 8; ++d)

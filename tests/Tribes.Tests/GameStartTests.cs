@@ -12,6 +12,7 @@ namespace Tribes.Tests
 			{
 				g.D.trackBar_MapSize.Value = 1;
 				g.D.cb_Player4.SelectedIndex = 2;   // Off: the slot that starts bottom right
+				g.D.cb_MapStyle.SelectedIndex = 0;  // Classic: the starts stay where the lobby put them
 			});
 			Assert.Equal(0, f.plnr);
 			Assert.Equal(128, f.MAX_Lab);
