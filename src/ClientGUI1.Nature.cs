@@ -1087,7 +1087,7 @@ namespace Tribes
 						
 						pp.X = 2 * Ocean + MAX_Lab + contCorr + contCorr + 4;
 						pp.Y = Ocean + contCorr + contCorr + 4;
-						pp.DX = pp.X - 4;
+						pp.DX = pp.X + 4;
 						pp.WP.Clear();
 						p.P[idx] = pp;
 						gameBoard[neux, neuy].Middle = TileIndex.Empty;

@@ -131,8 +131,7 @@ namespace Tribes
 				bool bhunt = false;
 				bool btc = false;
 
-				// flag is never set in this method, so every ring up to lmax is scanned and the
-				// last visible peon found overwrites any earlier one.
+				// flag is set once a visible peon is found, so the ring search stops at the nearest.
 				for (int l=1; !flag&&l<lmax; l++)
 				{
 					int nextx = x+dirx[7]*l;
@@ -178,6 +177,7 @@ namespace Tribes
 										tx = peon.X;
 										ty = peon.Y;
 										nFound = true;
+										flag = true;
 									}
 								}
 							}

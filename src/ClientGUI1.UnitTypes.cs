@@ -881,9 +881,7 @@ namespace Tribes
 			vil.AnimationTipping = vil.WalkAnimation-15;vil.AnimationTippingLength = 4;			
 			vil.FightAnimation = vil.WalkAnimation-15+4;vil.FightAnimationLength = 4;
 			vil.WalkAnimation2 = vil.WalkAnimation;vil.WalkAnimation2Length = vil.WalkAnimationLength;
-			// Speed 3 is greater than Speed2 1 here. For most other entries Speed2 is the larger
-			// value.
-			vil.Speed=(short)(3);vil.Speed2 = (short)(1);vil.Horizont = 14;
+			vil.Speed=(short)(1);vil.Speed2 = (short)(3);vil.Horizont = 14;
 			vil.Stance=1;vil.ProductionTime=500;vil.Creator=(short)(contempspeon);vil.Range=(byte)10;vil.bWorker=false;
 			vil.bMagic=true;vil.CostWood=0;vil.CostFood=0;vil.CostGold=0;vil.CostIron=0;vil.CostMagic=0;vil.Damage=10;vil.Armor=2;
 			vil.ShotTyp=22;vil.bRanged=true;vil.MaxReload=200;vil.MinBlackMagic=99;vil.MinWhiteMagic=99;vil.FightSound=64;
@@ -901,8 +899,7 @@ namespace Tribes
 			vil.Speed=(short)(2);vil.Speed2 = (short)(3);vil.Horizont = 14;
 			vil.Stance=1;vil.ProductionTime=500;vil.Creator=(short)(contempspeon);vil.Range=(byte)8;vil.bWorker=false;
 			vil.bMagic=true;vil.CostWood=0;vil.CostFood=0;vil.CostGold=0;vil.CostIron=0;vil.CostMagic=0;vil.Damage=8;vil.Armor=0;
-			// ShotTyp 7 is the same shot type the Golem uses.
-			vil.ShotTyp=7;vil.bRanged=true;vil.MaxReload=200;vil.MinBlackMagic=99;vil.MinWhiteMagic=99;
+			vil.ShotTyp=23;vil.bRanged=true;vil.MaxReload=200;vil.MinBlackMagic=99;vil.MinWhiteMagic=99;
 			vil.bAir=true;vil.FightSound=57;
 			PT.Add(vil);
 

@@ -2299,7 +2299,7 @@ namespace Tribes
 															// When the goal was not reached and has a free
 															// neighbour, the land search is retried once with a
 															// larger box of MAX_Lab/5.
-															if (gameBoard[tx,ty].Path==(TileIndex)9999 && PathMax<(MAX_Lab/2) && !pt.bMarine)
+															if (gameBoard[tx,ty].Path==(TileIndex)9999 && PathMax<(MAX_Lab/5) && !pt.bMarine)
 															{
 																if (DETAIL>1)
 																{

@@ -417,6 +417,10 @@ namespace Tribes.Tests
 			int n = Me(f).P.Count;
 			Click(f, "Call Elemental");
 			Assert.True(Game.Pump(() => Me(f).P.Count == n + 1, 10), "no elemental");
+			// The element (the Earth Element with five units before it) comes to rest where it is sent.
+			var e = Free(f, Peon(f, n).X + 3, Peon(f, n).Y, 1);
+			Game.Call(f, "AddOrder", "PM" + n + "," + e.X + "," + e.Y);
+			Assert.True(Game.Pump(() => Peon(f, n).X == e.X && Peon(f, n).Y == e.Y && Peon(f, n).X32 == 0 && Peon(f, n).Y32 == 0, 10), "element " + Peon(f, n).Typ + " not at rest");
 			Become(f, 4, 14, 10);
 			Click(f, "Bear Trap");
 			var t = Beside(f, 4);
