@@ -402,7 +402,7 @@ namespace Tribes
 									}
 									else
 									{
-										if (rr==plnr && DisplayCtr > 0)
+										if (rr==plnr && DisplayCtr == 0)
 										{
 											DisplayText = " Not enough mana";
 											DisplayCtr = 100;

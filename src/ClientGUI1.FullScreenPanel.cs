@@ -1687,10 +1687,10 @@ namespace Tribes
 				
 				
 							TCTyp tct = (TCTyp)TCT [h];
-							// While the player has no building of type 0, every building type is
-							// offered regardless of rank.
+							// While the player has no building of type 0, type 0 is offered
+							// regardless of rank.
 							if (tct.StartingRank <= p.Rank && tct.EndingRank > p.Rank ||
-							    this.GetNumTC (plnr, 0) == 0) {
+							    this.GetNumTC (plnr, 0) == 0 && h == 0) {
 								bool ok = true;
 								// Buildings 2 and 14 each belong to one side of the
 								// Ocean*2+MAX_Lab boundary on the x axis, and the selected unit's
@@ -1860,9 +1860,8 @@ namespace Tribes
 							if (pe.Boots7Miles) {
 								speed++;
 							}
-							// The speed line shows pt.Speed*pt.Speed2. The local speed with the
-							// Boots7Miles bonus is not used in this text.
-							move = move + pt.Speed * pt.Speed2;
+							// The speed line shows the speed with the Boots7Miles bonus times Speed2.
+							move = move + speed * pt.Speed2;
 							s = s + move + "  ";
 
 							// Melee damage, armor research and inventory bonuses apply only to

@@ -386,11 +386,11 @@ namespace Tribes
 											visibleTiles[v].TileIndex =
 												bi + (int)((Round / 30) % 15);
 										}
-										// Flags 2..5 show only when bi-3 equals the local player
+										// Flags 3..6 show only when bi-3 equals the local player
 										// number. The visible one is swapped for a 9-frame
 										// animation advancing every 50 rounds. Others get
 										// TileIndex 0 and are skipped at culling.
-										if (bi >= 2 && bi <= 5)
+										if (bi >= 3 && bi <= 6)
 										{
 											// flags
 											if (bi - 3 != plnr)

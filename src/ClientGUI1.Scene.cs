@@ -1073,7 +1073,7 @@ namespace Tribes {
 							visibleTiles[k3].Y + sincy, visibleTiles[k3].Z,
 							visibleTiles[k3].TileIndex, 32, 32, false);
 				}
-				int TilesDrawn = FlushTiles(false);
+				int TilesDrawn = FlushTiles(bDoubleSize);
 
 
                 if (DETAIL > 2) {
