@@ -721,9 +721,9 @@ namespace Tribes
 					if (townCenters > 1)
 					{
 						int pick;
-						// pick is drawn from 0 to townCenters-1 and the loop stops once it reaches
-						// 0. A pick of 0 keeps the first entry of P.T as the site.
-						for (pick = RandNext(townCenters), i = 0; (pick > 0) && (i < P.T.Count); i++)
+						// pick is drawn from 0 to townCenters-1 and the loop stops once it passes
+						// 0, so a pick of n takes the (n+1)th town centre of P.T as the site.
+						for (pick = RandNext(townCenters), i = 0; (pick >= 0) && (i < P.T.Count); i++)
 						{
 							tempTC = (ClientGUI1.TC)P.T[i];
 							if (tempTC.Typ == ClientGUI1.TC_TOWNCENTER)

@@ -275,7 +275,7 @@ public partial class ClientGUI1 : System.Windows.Forms.Form
 	                   r.Animation = tct.Animation;
                        // Parity of zx2+zy2 picks an alternate frame, so neighbouring buildings of
                        // one type look different.
-                       if (typ == 3 && ((zx2 + zy2)%2) == 0) r.Animation = tct.Animation - 2; // divisible by 2
+                       if (typ == 7 && ((zx2 + zy2)%2) == 0) r.Animation = tct.Animation - 2; // divisible by 2
 					   if (typ == 4) r.Animation = tct.Animation + (((zx2 + zy2)%3)*2); // pyramid
 					   if (typ == 13) r.Animation = tct.Animation + (((zx2 + zy2)%2)*30); // Mill
 	                   if (typ == 11 && ((zx2 + zy2)%2) == 0) r.Animation = tct.Animation + 2; // Trading post
