@@ -219,7 +219,7 @@ namespace Tribes
 				// When the columns left are fewer than the edge's distance from y, the edge is
 				// forced back. For example, with x2=20 and j0=y-3, every column from 18 on steps
 				// back, so the last column ends at j0=y.
-				if(mm>x2-(y-j0) && j0<=y){
+				if(mm>=x2-(y-j0) && j0<=y){
 					res=3;
 				}
 				switch(res){

@@ -645,7 +645,7 @@ namespace Tribes
 					}
 				}
 
-				xx = Ocean + 1 + MAX_Lab + MAX_Lab / 4 + RandNext(MAX_Lab / 2 - 2);
+				xx = 2 * Ocean + 1 + MAX_Lab + MAX_Lab / 4 + RandNext(MAX_Lab / 2 - 2);
 				yy = Ocean + 1 + MAX_Lab / 4 + RandNext(MAX_Lab / 2 - 2);
 
 				lebendcount = 0;

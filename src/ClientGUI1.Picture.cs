@@ -358,16 +358,16 @@ namespace Tribes
 											visibleTiles[v].H = 64;
 											visibleTiles[v].Y -= 32;
 										}
-										// Rain: any of the first 19 Rain entries whose position
+										// Rain: any of the 20 Rain entries whose position
 										// matches this tile lifts it by 400 - Ctr*4 px while Ctr <
 										// 100. Ctr 0 lifts it by 400 px and Ctr 99 by 4, so the
 										// sprite falls onto the tile.
-										if (bi == 1336 || bi == 27910)
+										if (bi == 1336 || bi == 27909)
 										{
 											// regendrops
 											int y1;
 											int x1;
-											for (y1 = 0; y1 < 19; y1++)
+											for (y1 = 0; y1 < 20; y1++)
 											{
 												//weil nur 20 Tropfen möglich
 												RainDrop rd = (RainDrop)Rain[y1];

@@ -1150,7 +1150,7 @@ namespace Tribes
               }
               int edge = 3;
               gameBoard[tx - 2, ty + edge].Ground = (TileIndex) (2741 + RandNext(2) * 4 + 1);
-              gameBoard[tx - 1, ty + edge].Ground = (TileIndex) (2746 + RandNext(2) * 4 + 1);
+              gameBoard[tx - 1, ty + edge].Ground = (TileIndex) (2749 + RandNext(2) * 4 + 1);
               gameBoard[tx, ty + edge].Ground = (TileIndex) (2760 + RandNext(15) + 1);
               gameBoard[tx + 1, ty + edge].Ground = (TileIndex) (2748 + RandNext(2) * 4 + 1);
               gameBoard[tx + 2, ty + edge].Ground = (TileIndex) (2740 + RandNext(2) * 4 + 1);
@@ -1233,8 +1233,8 @@ namespace Tribes
                     gameBoard[tx + 1, ty + row2].Ground = (TileIndex) (2760 + RandNext(15) + 1);
                     gameBoard[tx + 2, ty + row2].Ground = (TileIndex) (2732 + RandNext(2) * 4 + 1);
                     ++row2;
-                    gameBoard[tx - 1, ty + row2].Ground = (TileIndex) (2738 + RandNext(2) * 4 + 1);
-                    gameBoard[tx, ty + row2].Ground = (TileIndex) (2746 + RandNext(2) * 4 + 1);
+                    gameBoard[tx - 1, ty + row2].Ground = (TileIndex) (2741 + RandNext(2) * 4 + 1);
+                    gameBoard[tx, ty + row2].Ground = (TileIndex) (2749 + RandNext(2) * 4 + 1);
                     gameBoard[tx + 1, ty + row2].Ground = (TileIndex) (2760 + RandNext(15) + 1);
                     gameBoard[tx + 2, ty + row2].Ground = (TileIndex) (2732 + RandNext(2) * 4 + 1);
                     ++tx;
@@ -1391,7 +1391,7 @@ namespace Tribes
               gameBoard[tx + edge, ty - 2].Ground = (TileIndex) (2739 + RandNext(2) * 4 + 1);
               gameBoard[tx + edge, ty - 1].Ground = (TileIndex) (2747 + RandNext(2) * 4 + 1);
               gameBoard[tx + edge, ty].Ground = (TileIndex) (2760 + RandNext(15) + 1);
-              gameBoard[tx + edge, ty + 1].Ground = (TileIndex) (2749 + RandNext(2) * 4 + 1);
+              gameBoard[tx + edge, ty + 1].Ground = (TileIndex) (2748 + RandNext(2) * 4 + 1);
               gameBoard[tx + edge, ty + 2].Ground = (TileIndex) (2740 + RandNext(2) * 4 + 1);
               for (int a = 4; a < 8; ++a)
               {

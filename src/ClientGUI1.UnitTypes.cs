@@ -941,7 +941,7 @@ namespace Tribes
 			vil.Stance=3;vil.ProductionTime=2000;vil.Creator=(short)(contempspeon);vil.Range=(byte)1;vil.bWorker=false;
 			vil.bPub=true;vil.CostFood=0;vil.CostIron=0;vil.CostGold=40;
 			vil.FightAnimation = 23940;vil.FightAnimationLength = 13;
-			vil.AnimationTipping = 24030;vil.AnimationTippingLength = 11;
+			vil.AnimationTipping = 24060;vil.AnimationTippingLength = 11;
 			vil.HittedAnimation=13433; vil.HittedAnimationLenght=5;
 			vil.Damage=8;
 			vil.ShotTyp=15;vil.bRanged=false;vil.MaxReload=35;vil.Magic=0;vil.StartingRank=4;vil.EndingRank=99;vil.bSimpleTipping=true;vil.FightSound=19;

@@ -2616,7 +2616,8 @@ namespace Tribes
 															{
 																case 67:add=30;break;
 																case 68:
-																case 69:add=45;break;
+																case 69:
+																case 71:add=45;break;
 																case 70:add=60;break;
 															}
 															p.Animation+=((p.Dir+1)%8)*add;
