@@ -100,6 +100,7 @@ namespace Tribes
 						pe.WP.Clear();
 						pl.P[pn]=pe;
 						if(DETAIL>2) Report("KI"+nr+"SeaDiscover"+pe.Name);
+						bFrei=true;
 					}
 				}
 			}

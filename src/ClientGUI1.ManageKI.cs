@@ -670,7 +670,10 @@ namespace Tribes
 									{
 										int xx=T.X,yy=T.Y;
 										if (FindFreeSeaPos(ref xx,ref yy))
+										{
+											T.DX = xx; T.DY = yy;
 											Report("Neuer Auslagerpunkt");
+										}
 									}
 									P.T[x] = T;
 									if (DETAIL > 0) Report("KI" + nr + " Create:" +pT.Name);

@@ -1248,10 +1248,10 @@ namespace Tribes
 							// Fires
 							if (MonsterItem.fmode > 0)
 							{
-								// A shot whose origin cell holds Middle tile 571 is stopped, but
-								// the flight below still runs for this tick.
+								// A shot whose origin cell holds Middle tile 571 is stopped: flen
+								// 3168 ends it below and clears its cell.
 								if (gameBoard[MonsterItem.fx, MonsterItem.fy].Middle == (TileIndex)571)
-									MonsterItem.fmode = 0;
+									MonsterItem.flen = 3168;
 								// A shot lives at most 119 ticks. A hit sets flen to 3168, which
 								// ends it on the next tick.
 								if ((MonsterItem.flen += 1) < 120)
@@ -1337,7 +1337,7 @@ namespace Tribes
 														int PeonUMx = PeonItem.X * 32 + PeonItem.X32 + 28;
 														int PeonOMy = PeonItem.Y * 32 + PeonItem.Y32 + 3;
 														int PeonUMy = PeonItem.Y * 32 + PeonItem.Y32 + 28;
-														if (FOX < PeonUMx && FMX > PeonOMx && FOY < PeonUMy && FMY > PeonOMy && PeonItem.Live > 0)
+														if (FOX < PeonUMx && FMX > PeonOMx && FOY < PeonUMy && FMY > PeonOMy && PeonItem.Live > 0 && PeonItem.Status != 18)
 														{
 															PeonTyp PT = (PeonTyp)(this.PT[PeonItem.Typ]);
 															if (PT.bWorker)

@@ -961,7 +961,7 @@ namespace Tribes
                                                                     case 8: LPeo.Typ = 5; LPeo.Status = 7; break;
                                                                     case 10: LPeo.Typ = 20; LPeo.Status = 7; break;
                                                                     case 12: case 14: LPeo.Typ = 21; LPeo.Status = 7; break;
-                                                                    case 13: LPeo.Typ = 0; LPeo.Status = 7; break;
+                                                                    case 13: LPeo.Typ = 31; LPeo.Status = 7; break;
                                                                     case 16: LPeo.Typ = 60; LPeo.Status = 7; break;
                                                                 }
                                                                 XWork2 = true;

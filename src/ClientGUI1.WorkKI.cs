@@ -213,7 +213,6 @@ public partial class ClientGUI1 : System.Windows.Forms.Form
    { bool done = false;
      PlayerTyp p = (PlayerTyp)Player[nr];
 	 TCTyp tct = (TCTyp)TCT[typ];
-	 // Only wood and stone are deducted below, even though gold is checked here.
 	 if (tct.CostWood <= p.Wood && tct.CostStone <= p.Stone && tct.CostGold <= p.Gold)
      { for (int f=1;(!done && f< (int)MAX_Lab/2);f++)
       { int zx2 = zx +  (dirx[7]*(f)); int zy2 = zy +  (diry[7]*(f));
@@ -265,7 +264,7 @@ public partial class ClientGUI1 : System.Windows.Forms.Form
 						    				{ allok = false;} } } }
 			    if (allok && Inside(zx2,zy2))
 				  { done = true;
-					   p.Wood = (int)p.Wood - tct.CostWood; p.Stone = (int)p.Stone - tct.CostStone;
+					   p.Wood = (int)p.Wood - tct.CostWood; p.Stone = (int)p.Stone - tct.CostStone; p.Gold = (int)p.Gold - tct.CostGold;
 				       Player[nr] = p;
 		               // A site is stored as a Resource with a negative type, -(typ+1), so type 0
 		               // becomes -1. Value holds the remaining build time.
