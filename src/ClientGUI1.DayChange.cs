@@ -19,18 +19,6 @@ namespace Tribes
 
 			if (Tag == 0)  // Tageswechsel
 			{
-				// Pirates
-				if (RandNext(10)==0)		/* attack of 10% probability*/
-				{
-					PirateAttack();
-					Report("Pirates !");
-					DisplayText ="Pirates have landed at the river delta";
-					DisplayCtr=100;
-				}
-					
-			}
-			else // Nightswechsel
-			{
 				// Black Mage/Creature vanishes mit sonnenaufgang.
 				// Defining only for MinoTaur, but could be other humans
 				for (e=0;e<Monster.Count;e++)
@@ -47,6 +35,18 @@ namespace Tribes
 				}
 
 
+				// Pirates
+				if (RandNext(10)==0)		/* attack of 10% probability*/
+				{
+					PirateAttack();
+					Report("Pirates !");
+					DisplayText ="Pirates have landed at the river delta";
+					DisplayCtr=100;
+				}
+					
+			}
+			else // Nightswechsel
+			{
 				// monster attack
 				if (RandNext(20)==0)		/* attack of 5% probability*/
 				{

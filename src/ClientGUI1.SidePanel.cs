@@ -107,10 +107,10 @@ namespace Tribes
 					im += this.Group.Count;
 					this.lbl1.Text = "";
 
-					// LastShowPeonTyp is -1 only when this overview was the last thing shown. Any
+					// LastShowPeonTyp is -2 only when this overview was the last thing shown. Any
 					// other value, or a row-count mismatch, means the rows no longer line up, so
 					// the list is rebuilt from scratch.
-					if (this.LastShowPeonTyp != -1 || this.lst_Game.Items.Count != im)
+					if (this.LastShowPeonTyp != -2 || this.lst_Game.Items.Count != im)
 					{
 						this.lst_Game.Items.Clear();
 						for (int t = 0; t < this.Group.Count; t++)
@@ -342,7 +342,7 @@ namespace Tribes
 						}
 						// These sentinels record that the overview is on screen. The building and
 						// unit views then see a type change and rebuild their own lists.
-						this.LastShowPeonTyp = -1;
+						this.LastShowPeonTyp = -2;
 						this.LastShowTCTyp = -1000;
 					}
 					else
@@ -3268,8 +3268,12 @@ namespace Tribes
 						ClientGUI1.Peon peon6 = (ClientGUI1.Peon)e.P[this.PeonSelected];
 						ClientGUI1.PeonTyp peontyp21 = (ClientGUI1.PeonTyp)this.PT[peon6.Typ];
 						// Same 0 to 45 life bar as for buildings, with the veteran bonus counted
-						// in the maximum.
+						// in the maximum. Life above the maximum shows a full bar.
 						int num18 = 45 - peon6.Live * 45 / (peon6.MaxLive + peon6.Veteran);
+						if (num18 < 0)
+						{
+							num18 = 0;
+						}
 						this.pic_LifeBar.Image = this.img_LifeBar96.Images[num18];
 						int num19 = peon6.Typ;
 						if (peon6.Typ == 0 && this.PeonSelected % 2 == 0)

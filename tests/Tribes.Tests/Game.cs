@@ -39,6 +39,12 @@ namespace Tribes.Tests
 			return done();
 		}
 
+		/// <summary>Takes mut3 between two passes of the Game thread, pumping so that its reports get through.</summary>
+		public static void Hold(ClientGUI1 f)
+		{
+			while (!f.mut3.WaitOne(10)) Application.DoEvents();
+		}
+
 		/// <summary>A loaded main window, windowed, with its server on 127.0.0.1.</summary>
 		public static ClientGUI1 Load(int port = 0)
 		{

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Linq;
 using Xunit;
 
 namespace Tribes.Tests
@@ -21,6 +22,18 @@ namespace Tribes.Tests
 			Assert.True(((ClientGUI1.PlayerTyp)f.Player[1]).bKI && ((ClientGUI1.PlayerTyp)f.Player[3]).bKI);
 			int r = f.Round;
 			Assert.True(Game.Pump(() => f.Round > r + 40, 30));
+			// Minotaurs risen in the night vanish when the day starts (Round below TagLen is day).
+			System.Func<bool> minos = () => f.Monster.Cast<ClientGUI1.MonsterTyp>().Any(m => m.Typ == 7 && m.Live > 0);
+			Game.Hold(f);
+			try
+			{
+				f.PirateCtr = 1;
+				Game.Call(f, "DungeonMinos");
+				Assert.True(minos(), "no minotaur rose");
+				Game.Call(f, "TagesWechsel");
+				Assert.False(minos(), "minotaurs outlive the sunrise");
+			}
+			finally { f.mut3.ReleaseMutex(); }
 			Assert.NotEmpty(((ClientGUI1.PlayerTyp)f.Player[0]).P);
 			f.GameSpeed = 1;
 			Assert.True(Game.Pump(() => ((ClientGUI1.PlayerTyp)f.Player[1]).T.Count > 1, 40), "the AI builds nothing");

@@ -66,6 +66,14 @@ namespace Tribes.Tests
 			Click(f, 2);
 			Assert.Equal(2, Game.Get<int>(f, "PeonSelected"));
 			Assert.True((bool)AT[2] && !(bool)AT[1]);
+			// A unit with life above its maximum (a child that is hit gets 4 first) is shown too.
+			Game.Hold(f);
+			var v = Peon(f, 2);
+			v.Live = v.MaxLive + v.Veteran + 4;
+			Me(f).P[2] = v;
+			Game.Call(f, "ShowPeon");
+			f.mut3.ReleaseMutex();
+			Assert.DoesNotContain(Game.Get<ListBox>(f, "lst_Report").Items.Cast<string>(), l => l.Contains(" Exception:"));
 			Click(f, 230467);
 			Assert.Equal(-1, Game.Get<int>(f, "PeonSelected"));
 			Click(f, -1);
@@ -123,6 +131,22 @@ namespace Tribes.Tests
 			Assert.True((bool)AT[1] && (bool)AT[4]);
 			Game.Call(f, "cmd_Group_Click", null, null);
 			Assert.Equal(new ArrayList { new ArrayList { 2 } }, groups);
+			// Leaving a building's list rebuilds the overview, also when both have as many rows:
+			// a Market lists nine, and so does the overview with it and two groups.
+			Click(f, 1);
+			Game.Call(f, "cmd_Group_Click", null, null);
+			Click(f, 230467);
+			var m = Free(f, Peon(f, 1).X, Peon(f, 1).Y + 4, 3);
+			Game.Call(f, "AddOrder", "RE7," + m.X + "," + m.Y);
+			Game.Call(f, "AddOrder", "PW1," + m.X + "," + m.Y + ",6,7");
+			Assert.True(Game.Pump(() => Me(f).T.Count == 2 && Tc(f, 1).Live > 0, 20), "market not finished");
+			Click(f, -2);
+			Game.Call(f, "ShowPeon");
+			Assert.Equal(9, Game.Get<ListView>(f, "lst_Game").Items.Count);
+			Game.Call(f, "button2_Click", null, null);
+			Game.Call(f, "button1_Click", null, null);
+			Click(f, "Towncenter");
+			Assert.Equal(0, Game.Get<int>(f, "TCSelected"));
 			Game.Close(f);
 		}
 
